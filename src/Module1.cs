@@ -1,0 +1,2294 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Threading;
+
+internal partial class Module1
+{
+	[FixedAddressValueType]
+	internal static int ks;
+
+	[FixedAddressValueType]
+	internal static b.Progress.State kv;
+
+	[FixedAddressValueType]
+	internal static bool kx;
+
+	[FixedAddressValueType]
+	internal static b.Progress.State la;
+
+	[FixedAddressValueType]
+	internal static int lc;
+
+	[FixedAddressValueType]
+	internal static b.Progress.State lf;
+
+	[FixedAddressValueType]
+	internal static b.Progress.State li;
+
+	[FixedAddressValueType]
+	internal static uint __exit_list_size_app_domain;
+
+	[FixedAddressValueType]
+	internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+
+	[FixedAddressValueType]
+	internal static unsafe delegate*<void>* __onexitend_app_domain;
+
+	[FixedAddressValueType]
+	internal static unsafe void* lx;
+
+	[FixedAddressValueType]
+	internal static int ly;
+
+	[DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
+	[SecurityCritical]
+	[SuppressUnmanagedCodeSecurity]
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	public static extern unsafe void* DecodePointer(void* Ptr);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "EncodePointer")]
+	[SuppressUnmanagedCodeSecurity]
+	[SecurityCritical]
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	public static extern unsafe void* EncodePointer(void* Ptr);
+
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern uint _mainCRTStartup();
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void* @new(uint p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern int __CxxQueryExceptionSize();
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int __CxxDetectRethrow(
+		void* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void _CxxThrowException(void* p0,
+		_s__ThrowInfo* p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0,
+		int p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void delete(
+		void* p0);
+
+	internal static unsafe void delete(void* A_0,
+		void* A_1)
+	{
+	}
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int __CxxExceptionFilter(
+		void* p0,
+		void* p1,
+		int p2,
+		void* p3);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void th(
+		void* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int __CxxRegisterExceptionObject(
+		void* p0,
+		void* p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void* memmove(
+		void* p0,
+		void* p1,
+		uint p2);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void ti(
+		sbyte* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void tj(
+		sbyte* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe std.exception* tk(
+		std.exception* p0,
+		std.exception* p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void tl();
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe sbyte* tm(
+		int p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe sbyte* tn(
+		int p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void to(
+		std._Container_base0* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe std.locale.id* tp(
+		std.locale.id* p0,
+		uint p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool tq(
+		std.ios_base* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int tr(
+		std.ios_base* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe long ts(
+		std.ios_base* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe long ts(
+		std.ios_base* p0,
+		long p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void tt(
+		std.r* p0,
+		int p1,
+		[MarshalAs(UnmanagedType.U1)] bool p2);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe std.q* tu(
+		std.r* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe std.s* tw(
+		std.s* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int tx(
+		std.q* p0,
+		sbyte p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe std.s* ty(
+		std.r* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void tz(
+		std.s* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe long ua(
+		std.q* p0,
+		sbyte* p1,
+		long p2);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe sbyte ub(
+		std.r* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void glLoadIdentity();
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	internal static extern void exit(
+		int p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void glfwDestroyWindow(
+		GLFWwindow* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void glHint(
+		uint p0,
+		uint p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe long _time64(
+		long* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void glGenTextures(
+		int p0,
+		uint* p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void glFlush();
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	internal static extern void glfwTerminate();
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	internal static extern unsafe void glfwSetWindowShouldClose(
+		GLFWwindow* p0,
+		int p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void glEnable(
+		uint p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void glfwSetInputMode(
+		GLFWwindow* p0,
+		int p1,
+		int p2);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void glfwPollEvents();
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe void* LoadImageW(
+		HINSTANCE__* p0,
+		char* p1,
+		uint p2,
+		int p3,
+		int p4,
+		uint p5);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void glFrustum(
+		double p0,
+		double p1,
+		double p2,
+		double p3,
+		double p4,
+		double p5);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void glTranslatef(
+		float p0,
+		float p1,
+		float p2);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void glViewport(
+		int p0,
+		int p1,
+		int p2,
+		int p3);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void glMatrixMode(
+		uint p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern double glfwGetTime();
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void glVertex3f(
+		float p0,
+		float p1,
+		float p2);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void glScalef(
+		float p0,
+		float p1,
+		float p2);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	internal static extern unsafe void glfwSwapBuffers(
+		GLFWwindow* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void glBlendFunc(
+		uint p0,
+		uint p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void srand(
+		uint p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	internal static extern void glRotatef(
+		float p0,
+		float p1,
+		float p2,
+		float p3);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	internal static extern void glPushMatrix();
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	internal static extern unsafe int DeleteObject(
+		void* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern int rand();
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void glfwSetWindowPos(
+		GLFWwindow* p0,
+		int p1,
+		int p2);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	internal static extern void glPopMatrix();
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	internal static extern void glTexParameteri(
+		uint p0,
+		uint p1,
+		int p2);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void glShadeModel(
+		uint p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void glBegin(
+		uint p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	internal static extern unsafe void glfwGetFramebufferSize(
+		GLFWwindow* p0,
+		int* p1,
+		int* p2);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	internal static extern unsafe void glfwMakeContextCurrent(
+		GLFWwindow* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe void glTexImage2D(
+		uint p0,
+		int p1,
+		int p2,
+		int p3,
+		int p4,
+		int p5,
+		uint p6,
+		uint p7,
+		void* p8);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe GLFWwindow* glfwCreateWindow(
+		int p0,
+		int p1,
+		sbyte* p2,
+		GLFWmonitor* p3,
+		GLFWwindow* p4);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void glBindTexture(
+		uint p0,
+		uint p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void glNormal3f(
+		float p0,
+		float p1,
+		float p2);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	internal static extern unsafe HINSTANCE__* GetModuleHandleW(
+		char* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int GetObjectW(
+		void* p0,
+		int p1,
+		void* p2);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	internal static extern void glEnd();
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	internal static extern unsafe _iobuf* __iob_func();
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	internal static extern void glPixelStorei(
+		uint p0,
+		int p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int fputs(
+		sbyte* p0,
+		_iobuf* p1);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	internal static extern void glTexCoord2f(
+		float p0,
+		float p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe irrklang.ISoundEngine* uc(
+		irrklang.E_SOUND_OUTPUT_DRIVER p0,
+		int p1,
+		sbyte* p2,
+		sbyte* p3);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void glfwSwapInterval(
+		int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void glClearColor(
+		float p0,
+		float p1,
+		float p2,
+		float p3);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern int glfwInit();
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern bool ud();
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void glClear(
+		uint p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe GLFWmonitor* glfwGetPrimaryMonitor();
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void glDepthFunc(
+		uint p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int glfwWindowShouldClose(
+		GLFWwindow* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	internal static extern void glClearDepth(
+		double p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe uint ue(
+		std.locale.id* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool uf(
+		std.codecvt_base* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool ug(
+		std.ios_base* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe void uh(
+		std.q* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe void ui(
+		std.r* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe void uj(
+		std.o* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void uk(
+		std.o* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe std.o* ul(
+		std.o* p0,
+		sbyte* p1,
+		long p2);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int um(
+		std.p* p0,
+		int* p1,
+		sbyte* p2,
+		sbyte* p3,
+		sbyte** p4,
+		sbyte* p5,
+		sbyte* p6,
+		sbyte** p7);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	internal static extern unsafe int un(
+		std.p* p0,
+		int* p1,
+		sbyte* p2,
+		sbyte* p3,
+		sbyte** p4,
+		sbyte* p5,
+		sbyte* p6,
+		sbyte** p7);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe sbyte* uo(
+		std.q* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe sbyte* up(
+		std.q* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe sbyte* uq(
+		std.q* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe sbyte* ur(
+		std.q* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe sbyte* us(
+		std.q* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	internal static extern unsafe sbyte* ut(
+		std.q* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe sbyte* uu(
+		std.q* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	internal static extern unsafe sbyte* uv(
+		std.q* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe std.r* uw(
+		std.r* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	internal static extern unsafe std.o* ux(
+		std.o* p0,
+		std.q* p1,
+		[MarshalAs(UnmanagedType.U1)]
+		bool p2,
+		int p3);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	internal static extern unsafe int uy(
+		std.p* p0,
+		int* p1,
+		sbyte* p2,
+		sbyte* p3,
+		sbyte** p4);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe std.q* uz(
+		std.q* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe std.locale* va(
+		std.q* p0,
+		std.locale* p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void vb(
+		std.q* p0,
+		sbyte* p1,
+		sbyte* p2,
+		sbyte* p3);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void vc(
+		std.q* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void vc(
+		std.q* p0,
+		sbyte** p1,
+		sbyte** p2,
+		int* p3,
+		sbyte** p4,
+		sbyte** p5,
+		int* p6);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe uint vd(
+		std.locale.facet** p0,
+		std.locale* p1);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int fclose(
+		_iobuf* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe uint fwrite(
+		void* p0,
+		uint p1,
+		uint p2,
+		_iobuf* p3);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int memcpy_s(
+		void* p0,
+		uint p1,
+		void* p2,
+		uint p3);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void _lock_file(
+		_iobuf* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe int setvbuf(
+		_iobuf* p0,
+		sbyte* p1,
+		int p2,
+		uint p3);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int fsetpos(
+		_iobuf* p0,
+		long* p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe int fgetc(
+		_iobuf* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	internal static extern unsafe int fflush(
+		_iobuf* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int _fseeki64(
+		_iobuf* p0,
+		long p1,
+		int p2);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe int fgetpos(
+		_iobuf* p0,
+		long* p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe int ungetc(
+		int p0,
+		_iobuf* p1);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	internal static extern unsafe void _unlock_file(
+		_iobuf* p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe int strncmp(
+		sbyte* p0,
+		sbyte* p1,
+		uint p2);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe _iobuf* ve(
+		sbyte* p0,
+		int p1,
+		int p2);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe std.locale._Locimp* vf();
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void vg(
+		int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	internal static extern void vh(
+		int p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe std.bad_cast* vi(
+		std.bad_cast* p0,
+		sbyte* p1);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int fputc(
+		int p0,
+		_iobuf* p1);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void* _getFiberPtrId();
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void _amsg_exit(
+		int p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void __security_init_cookie();
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern void Sleep(
+		uint p0);
+
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void _cexit();
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int __FrameUnwindFilter(
+		_EXCEPTION_POINTERS* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void terminate();
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool mi(std.error_condition* t, std.error_condition* _Right)
+	{
+		return *(int*)((byte*)t + 4) == *(int*)((byte*)_Right + 4) && *(int*)t == *(int*)_Right;
+	}
+
+	internal static unsafe std.error_condition* mj(std.error_category* t, std.error_condition* result, int _Errval)
+	{
+		*(int*)result = _Errval;
+		*(int*)((byte*)result + 4) = (int)t;
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool mk(std.error_category* t, std.error_code* _Code, int _Errval)
+	{
+		return (int)t == *(int*)((byte*)_Code + 4) && *(int*)_Code == _Errval;
+	}
+
+	internal static unsafe Animation* my(Animation* t, int frameRate, int numFrames, uint* frames)
+	{
+		*(double*)((byte*)t + 16) = 1d / (float)frameRate;
+		*(int*)((byte*)t + 24) = numFrames;
+		*(double*)((byte*)t + 8) = 0d;
+		*(int*)t = (int)frames;
+		*(sbyte*)((byte*)t + 28) = 0;
+		*(int*)((byte*)t + 32) = 0;
+		return t;
+	}
+
+	internal static unsafe void mz(Animation* t, double timePassed)
+	{
+		if (*((byte*)t + 28) == 0)
+		{
+			*(double*)((byte*)t + 8) = timePassed + *(double*)((byte*)t + 8);
+		}
+
+		double frameTime = *(double*)((byte*)t + 16);
+		double elapsed = *(double*)((byte*)t + 8);
+		if (elapsed > (*(int*)((byte*)t + 32) + 1) * frameTime)
+		{
+			int lastFrame = *(int*)((byte*)t + 24) - 1;
+			do
+			{
+				int frame = *(int*)((byte*)t + 32);
+				if (frame == lastFrame)
+				{
+					*(sbyte*)((byte*)t + 28) = 1;
+					return;
+				}
+
+				*(int*)((byte*)t + 32) = frame + 1;
+			}
+			while (elapsed > (*(int*)((byte*)t + 32) + 1) * frameTime);
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool nb(Animation* t)
+	{
+		return *((byte*)t + 28) != 0;
+	}
+
+	internal static unsafe void nc(Animation* t)
+	{
+		*(sbyte*)((byte*)t + 28) = 0;
+		*(int*)((byte*)t + 32) = 0;
+		*(double*)((byte*)t + 8) = 0d;
+	}
+
+	internal static unsafe void nd(Animation* t)
+	{
+		*(sbyte*)((byte*)t + 28) = 1;
+	}
+
+	internal static unsafe std.n* ne(std.n* t, sbyte* _Ptr)
+	{
+		*(int*)((byte*)t + 16) = 0;
+		*(int*)((byte*)t + 20) = 0;
+		ng(t, false, 0u);
+		uint length;
+		if (*_Ptr == 0)
+		{
+			length = 0u;
+		}
+		else
+		{
+			sbyte* end = _Ptr;
+			do
+			{
+				end++;
+			}
+			while (*end != 0);
+			length = (uint)(end - _Ptr);
+		}
+
+		nh(t, _Ptr, length);
+		return t;
+	}
+
+	internal static unsafe void nf(std.n* t)
+	{
+		ng(t, true, 0u);
+	}
+
+	internal static unsafe void nu(std.ar* t)
+	{
+		nw(t);
+	}
+
+	internal static unsafe void nv(std.at* t)
+	{
+		nx(t);
+	}
+
+	internal static unsafe void nw(std.ar* t)
+	{
+		if (*(int*)t != 0)
+		{
+			to((std._Container_base0*)t);
+			delete((void*)*(int*)t);
+			*(int*)t = 0;
+			*(int*)((byte*)t + 4) = 0;
+			*(int*)((byte*)t + 8) = 0;
+		}
+	}
+
+	internal static unsafe void nx(std.at* t)
+	{
+		if (*(int*)t != 0)
+		{
+			to((std._Container_base0*)t);
+			delete((void*)*(int*)t);
+			*(int*)t = 0;
+			*(int*)((byte*)t + 4) = 0;
+			*(int*)((byte*)t + 8) = 0;
+		}
+	}
+
+	internal static void updateTimeTextures()
+	{
+		if (timeLeft >= 120)
+		{
+			numBox1TextID = number2TextID;
+		}
+		else if (timeLeft < 60)
+		{
+			numBox1TextID = number0TextID;
+		}
+		else
+		{
+			numBox1TextID = number1TextID;
+		}
+
+		if ((timeLeft >= 110 && timeLeft < 120) || (timeLeft >= 50 && timeLeft < 60))
+		{
+			numBox2TextID = number5TextID;
+		}
+		else if ((timeLeft >= 100 && timeLeft < 110) || (timeLeft >= 40 && timeLeft < 50))
+		{
+			numBox2TextID = number4TextID;
+		}
+		else if ((timeLeft >= 90 && timeLeft < 100) || (timeLeft >= 30 && timeLeft < 40))
+		{
+			numBox2TextID = number3TextID;
+		}
+		else if ((timeLeft >= 80 && timeLeft < 90) || (timeLeft >= 20 && timeLeft < 30))
+		{
+			numBox2TextID = number2TextID;
+		}
+		else if ((timeLeft >= 70 && timeLeft < 80) || (timeLeft >= 10 && timeLeft < 20))
+		{
+			numBox2TextID = number1TextID;
+		}
+		else
+		{
+			numBox2TextID = number0TextID;
+		}
+
+		switch (timeLeft % 10)
+		{
+			case 9:
+				numBox3TextID = number9TextID;
+				break;
+			case 8:
+				numBox3TextID = number8TextID;
+				break;
+			case 7:
+				numBox3TextID = number7TextID;
+				break;
+			case 6:
+				numBox3TextID = number6TextID;
+				break;
+			case 5:
+				numBox3TextID = number5TextID;
+				break;
+			case 4:
+				numBox3TextID = number4TextID;
+				break;
+			case 3:
+				numBox3TextID = number3TextID;
+				break;
+			case 2:
+				numBox3TextID = number2TextID;
+				break;
+			case 1:
+				numBox3TextID = number1TextID;
+				break;
+			default:
+				numBox3TextID = number0TextID;
+				break;
+		}
+	}
+
+	internal static unsafe void pa(int error, sbyte* description)
+	{
+		fputs(description, (_iobuf*)((byte*)__iob_func() + 64));
+	}
+
+	internal static unsafe void pb(GLFWwindow* window, int key, int scancode, int action, int mods)
+	{
+		if (action == 1)
+		{
+			if (key == 256)
+			{
+				if (InMainMenu)
+				{
+					glfwSetWindowShouldClose(window, 1);
+				}
+				else
+				{
+					LaunchMenu();
+				}
+			}
+			else if (key == 257)
+			{
+				if (InMainMenu)
+				{
+					PlayGame();
+				}
+			}
+			else if (key == 263)
+			{
+				keyLeft = true;
+			}
+			else if (key == 262)
+			{
+				keyRight = true;
+			}
+			else if (key == 265)
+			{
+				keyUp = true;
+			}
+			else if (key == 264)
+			{
+				keyDown = true;
+			}
+		}
+		else if (action == 0)
+		{
+			if (key == 263)
+			{
+				keyLeft = false;
+			}
+			else if (key == 262)
+			{
+				keyRight = false;
+			}
+			else if (key == 265)
+			{
+				keyUp = false;
+			}
+			else if (key == 264)
+			{
+				keyDown = false;
+			}
+		}
+	}
+
+	internal static void LaunchMenu()
+	{
+		InMainMenu = true;
+		InVictoryScene = false;
+		InGameOverScene = false;
+		InCredits = false;
+		tranX = 0f;
+		tranY = 0f;
+		tranZ = 0f;
+		rotY = 0f;
+		rotX = -3f;
+		rotZ = 0f;
+	}
+
+	internal static unsafe void moveDolphin(double timePassed)
+	{
+		if (!InMainMenu && !InCredits)
+		{
+			float reverseAcceleration = (float)(timePassed * 200d);
+			float forwardAcceleration = (float)(timePassed * 550d);
+			float turnAcceleration = (float)(timePassed * 280d);
+			float speedDeceleration = (float)(timePassed * 130d);
+			float tiltDeceleration = (float)(timePassed * 80d);
+			float tiltAcceleration = (float)(timePassed * 70d);
+			byte* dolphinData = (byte*)dolphin;
+			float* turnSpeed = (float*)(dolphinData + 112);
+			float* tilt = (float*)(dolphinData + 80);
+			float* speed = (float*)(dolphinData + 108);
+			float* heading = (float*)(dolphinData + 76);
+			bool steering = false;
+			if (InGameOverScene || InVictoryScene)
+			{
+				keyLeft = false;
+				keyRight = false;
+				keyUp = false;
+				keyDown = false;
+			}
+			else
+			{
+				if ((keyLeft && !keyDown) || (keyRight && keyDown))
+				{
+					if (*turnSpeed < 80f)
+					{
+						*turnSpeed = *turnSpeed + turnAcceleration;
+					}
+				}
+
+				if ((keyRight && !keyDown) || (keyLeft && keyDown))
+				{
+					if (*turnSpeed > -80f)
+					{
+						*turnSpeed = *turnSpeed - turnAcceleration;
+					}
+				}
+
+				if (keyLeft)
+				{
+					if (*tilt > -25f)
+					{
+						*tilt = *tilt - tiltAcceleration;
+					}
+
+					steering = true;
+				}
+				else if (keyRight)
+				{
+					if (*tilt < 25f)
+					{
+						*tilt = *tilt + tiltAcceleration;
+					}
+
+					steering = true;
+				}
+			}
+
+			if (!steering)
+			{
+				if (*turnSpeed > 0.01)
+				{
+					*turnSpeed = *turnSpeed - (turnAcceleration < *turnSpeed ? turnAcceleration : *turnSpeed);
+				}
+				else if (*turnSpeed < -0.01)
+				{
+					*turnSpeed = *turnSpeed + (turnAcceleration > *turnSpeed ? turnAcceleration : *turnSpeed);
+				}
+				else
+				{
+					*turnSpeed = 0f;
+				}
+
+				if (*tilt > 0.01)
+				{
+					*tilt = *tilt - (tiltDeceleration < *tilt ? tiltDeceleration : *tilt);
+				}
+				else if (*tilt < -0.01)
+				{
+					*tilt = (tiltDeceleration > *tilt ? tiltDeceleration : *tilt) + *tilt;
+				}
+				else
+				{
+					*tilt = 0f;
+				}
+			}
+
+			if (keyUp)
+			{
+				if (*speed <= 250f)
+				{
+					*speed = *speed + forwardAcceleration;
+				}
+			}
+			else if (*speed > 0f)
+			{
+				*speed = *speed - (speedDeceleration < *speed ? speedDeceleration : *speed);
+			}
+
+			if (keyDown)
+			{
+				if (*speed >= -40f)
+				{
+					*speed = *speed - reverseAcceleration;
+				}
+			}
+			else if (*speed < 0f)
+			{
+				*speed = *speed + (speedDeceleration > *speed ? speedDeceleration : *speed);
+			}
+
+			float speedRatio = Math.Abs((float)(*speed / 250d));
+			float turnFactor = 0.5 > speedRatio ? 0.5f : speedRatio;
+			float turnAmount = (float)(*turnSpeed * timePassed * turnFactor);
+			rotY = rotY - turnAmount;
+			*heading = turnAmount + *heading;
+			float deltaZ = (float)(Math.Cos(*heading * Math.PI / 180d) * *speed * timePassed);
+			float deltaX = (float)(Math.Sin(*heading * Math.PI / 180d) * *speed * timePassed);
+			float newZ = *(float*)(dolphinData + 104) + deltaZ;
+			float newX = *(float*)(dolphinData + 96) + deltaX;
+			float distance = (float)Math.Sqrt(pg(newX, 2) + pg(newZ, 2));
+			if (distance < 770f)
+			{
+				double angle = rotY * Math.PI / 180d;
+				tranZ = (float)(Math.Cos(angle) * *speed * timePassed + tranZ);
+				tranX = (float)(tranX - Math.Sin(angle) * *speed * timePassed);
+				*(float*)(dolphinData + 104) += deltaZ;
+				*(float*)(dolphinData + 96) += deltaX;
+				*(float*)((byte*)sky + 104) += deltaZ;
+				*(float*)((byte*)sky + 96) += deltaX;
+				*(float*)((byte*)sun + 104) += deltaZ;
+				*(float*)((byte*)sun + 96) += deltaX;
+			}
+
+			float* bobSize = (float*)(dolphinData + 120);
+			float* bobMid = (float*)(dolphinData + 116);
+			float* bobPeriod = (float*)(dolphinData + 124);
+			float* bobAngle = (float*)(dolphinData + 132);
+			*bobSize = 0.4f;
+			*bobMid = -16.3f;
+			*bobPeriod = 2.5f;
+			*bobAngle = 2.5f;
+			if (*speed >= 0f)
+			{
+				*bobSize = (float)(speedRatio * 5d + *bobSize);
+				*bobMid = (float)(speedRatio * 2d + *bobMid);
+				*bobPeriod = (float)(*bobPeriod - speedRatio * 1.25);
+				*bobAngle = (float)(speedRatio * 13d + *bobAngle);
+			}
+
+			float period = *bobPeriod;
+			float splashTime = (float)(period * 0.58);
+			float previousBobTime = *(float*)(dolphinData + 128);
+			bob((DrawObject*)dolphin, timePassed, *bobMid, *bobSize, *bobAngle, period);
+			if (previousBobTime < splashTime && *(float*)(dolphinData + 128) > splashTime)
+			{
+				if (!splashSoundPlaying && speedRatio > 0.75f)
+				{
+					playSplashSound();
+					byte* splashData = (byte*)splash;
+					*(float*)(splashData + 96) = *(float*)(dolphinData + 96);
+					*(float*)(splashData + 104) = *(float*)(dolphinData + 104);
+					*(float*)(splashData + 76) = *(float*)(dolphinData + 76);
+					nc(splashAnimation);
+				}
+			}
+		}
+	}
+
+	internal static unsafe void bob(DrawObject* @object, double timePassed, float bobbMid, float bobbSize, float bobbAngle, float bobbPeriod)
+	{
+		if (!(bobbPeriod <= 0f))
+		{
+			float* bobTime = (float*)((byte*)@object + 128);
+			float time = (float)(*bobTime + timePassed);
+			*bobTime = time;
+			if (time > bobbPeriod)
+			{
+				*bobTime = time - bobbPeriod;
+			}
+
+			float phase = (float)(*bobTime / (double)bobbPeriod * 2d * Math.PI);
+			float* height = (float*)((byte*)@object + 100);
+			float currentHeight = *height;
+			float targetHeight = (float)((float)Math.Sin(phase) * (double)bobbSize + bobbMid);
+			*height = (float)((targetHeight - (double)currentHeight) * 0.07f + currentHeight);
+			float* angle = (float*)((byte*)@object + 72);
+			float currentAngle = *angle;
+			float targetAngle = (float)((float)Math.Cos(phase) * (double)bobbAngle * -1d);
+			*angle = (float)((targetAngle - (double)currentAngle) * 0.07f + currentAngle);
+		}
+	}
+
+	internal static void updateSwimmerHeads()
+	{
+		switch (score)
+		{
+			case 0:
+				headsBoxTextID = heads14TextID;
+				break;
+			case 1:
+				headsBoxTextID = heads13TextID;
+				break;
+			case 2:
+				headsBoxTextID = heads12TextID;
+				break;
+			case 3:
+				headsBoxTextID = heads11TextID;
+				break;
+			case 4:
+				headsBoxTextID = heads10TextID;
+				break;
+			case 5:
+				headsBoxTextID = heads9TextID;
+				break;
+			case 6:
+				headsBoxTextID = heads8TextID;
+				break;
+			case 7:
+				headsBoxTextID = heads7TextID;
+				break;
+			case 8:
+				headsBoxTextID = heads6TextID;
+				break;
+			case 9:
+				headsBoxTextID = heads5TextID;
+				break;
+			case 10:
+				headsBoxTextID = heads4TextID;
+				break;
+			case 11:
+				headsBoxTextID = heads3TextID;
+				break;
+			case 12:
+				headsBoxTextID = heads2TextID;
+				break;
+			case 13:
+				headsBoxTextID = heads1TextID;
+				break;
+			default:
+				headsBoxTextID = heads0TextID;
+				break;
+		}
+	}
+
+	internal static float pg(float _X, int _Y)
+	{
+		uint exponent = _Y >= 0 ? (uint)_Y : (uint)(-_Y);
+		float result = 1f;
+		while (true)
+		{
+			if ((exponent & 1u) != 0u)
+			{
+				result = result * _X;
+			}
+
+			exponent >>= 1;
+			if (exponent == 0u)
+			{
+				break;
+			}
+
+			_X = _X * _X;
+		}
+
+		return _Y < 0 ? (float)(1d / result) : result;
+	}
+
+	internal static unsafe void pi(std.aq* A_0)
+	{
+	}
+
+	internal static unsafe void pp(std.bx* t)
+	{
+		std.bx* streamBuffer = (std.bx*)((byte*)t + 112);
+		pt(streamBuffer);
+		ui((std.r*)streamBuffer);
+	}
+
+	internal static unsafe void pr(std.at* t, int* _Val)
+	{
+		uint last = (uint)*(int*)((byte*)t + 4);
+		if (!((nuint)_Val >= last) && !((uint)*(int*)t > (nuint)_Val))
+		{
+			nint index = ((nint)_Val - *(int*)t) >> 2;
+			if ((int)last == *(int*)((byte*)t + 8))
+			{
+				qk(t, 1u);
+			}
+
+			int* source = (int*)(index * 4 + *(int*)t);
+			int* destination = (int*)*(int*)((byte*)t + 4);
+			if (destination != null)
+			{
+				*destination = *source;
+			}
+
+			*(int*)((byte*)t + 4) = *(int*)((byte*)t + 4) + 4;
+		}
+		else
+		{
+			if ((int)last == *(int*)((byte*)t + 8))
+			{
+				qk(t, 1u);
+			}
+
+			int* destination = (int*)*(int*)((byte*)t + 4);
+			if (destination != null)
+			{
+				*destination = *_Val;
+			}
+
+			*(int*)((byte*)t + 4) = *(int*)((byte*)t + 4) + 4;
+		}
+	}
+
+	internal static unsafe void pv(std.bz* t)
+	{
+		uint file = (uint)*(int*)((byte*)t + 80);
+		if (file != 0u)
+		{
+			_lock_file((_iobuf*)file);
+		}
+	}
+
+	internal static unsafe void pw(std.bz* t)
+	{
+		uint file = (uint)*(int*)((byte*)t + 80);
+		if (file != 0u)
+		{
+			_unlock_file((_iobuf*)file);
+		}
+	}
+
+	internal static unsafe void qp(std.bz* t)
+	{
+		if ((nint)uo((std.q*)t) == (nint)((byte*)t + 68))
+		{
+			int end = *(int*)((byte*)t + 60);
+			vb((std.q*)t, (sbyte*)*(int*)((byte*)t + 56), (sbyte*)end, (sbyte*)end);
+		}
+	}
+
+	internal static unsafe void qq(std.bz* t)
+	{
+		sbyte* buffer = (sbyte*)((byte*)t + 68);
+		if ((nint)uo((std.q*)t) != (nint)buffer)
+		{
+			*(int*)((byte*)t + 56) = (int)uo((std.q*)t);
+			*(int*)((byte*)t + 60) = (int)ur((std.q*)t);
+		}
+
+		vb((std.q*)t, buffer, buffer, (sbyte*)((byte*)t + 69));
+	}
+
+	internal static unsafe int py(std.bz* t, int _Meta)
+	{
+		if (up((std.q*)t) != null && (nuint)uo((std.q*)t) < (nuint)up((std.q*)t))
+		{
+			if (-1 == _Meta || (byte)up((std.q*)t)[-1] == _Meta)
+			{
+				ut((std.q*)t);
+				return _Meta == -1 ? 0 : _Meta;
+			}
+		}
+
+		uint file = (uint)*(int*)((byte*)t + 80);
+		if (file != 0u && -1 != _Meta)
+		{
+			if (*(int*)((byte*)t + 64) == 0 && ungetc((byte)_Meta, (_iobuf*)file) != -1)
+			{
+				return _Meta;
+			}
+
+			sbyte* buffer = (sbyte*)((byte*)t + 68);
+			if ((nint)up((std.q*)t) != (nint)buffer)
+			{
+				*buffer = (sbyte)_Meta;
+				qq(t);
+				return _Meta;
+			}
+
+			return -1;
+		}
+
+		return -1;
+	}
+
+	internal static unsafe std.q* qd(std.bz* t, sbyte* _Buffer, long _Count)
+	{
+		uint file = (uint)*(int*)((byte*)t + 80);
+		if (file != 0u)
+		{
+			int mode = (_Buffer == null && _Count == 0L) ? 4 : 0;
+			if (setvbuf((_iobuf*)file, _Buffer, mode, (uint)_Count) == 0)
+			{
+				qn(t, (_iobuf*)*(int*)((byte*)t + 80), std.bz._Initfl._Openfl);
+				return (std.q*)t;
+			}
+		}
+
+		return null;
+	}
+
+	internal static unsafe void qf(std.bz* t, std.locale* _Loc)
+	{
+		std.p* codecvt = qu(_Loc);
+		if (uf((std.codecvt_base*)codecvt))
+		{
+			*(int*)((byte*)t + 64) = 0;
+			return;
+		}
+
+		*(int*)((byte*)t + 64) = (int)codecvt;
+		vc((std.q*)t);
+	}
+
+	internal static unsafe void qn(std.bz* t, _iobuf* _File, std.bz._Initfl _Which)
+	{
+		*(sbyte*)((byte*)t + 76) = (sbyte)((_Which == std.bz._Initfl._Openfl) ? 1 : 0);
+		*(sbyte*)((byte*)t + 69) = 0;
+		vc((std.q*)t);
+		if (_File != null)
+		{
+			sbyte** value = (sbyte**)((byte*)_File + 8);
+			int* value2 = (int*)((byte*)_File + 4);
+			vc((std.q*)t, value, (sbyte**)_File, value2, value, (sbyte**)_File, value2);
+		}
+
+		*(int*)((byte*)t + 80) = (int)_File;
+		*(int*)((byte*)t + 72) = ju;
+		*(int*)((byte*)t + 64) = 0;
+	}
+
+	internal static unsafe std.bo* qt(std.bo* t, sbyte* _Parg, std._Container_base0* _Pstring)
+	{
+		*(int*)t = (int)(void*)_Parg;
+		return t;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool qy()
+	{
+		var result = (__native_dllmain_reason != uint.MaxValue);
+		if (!result)
+		{
+			return true;
+		}
+
+		var num = ((__native_dllmain_reason != 1 && __native_dllmain_reason != 0) ? 1 : 0);
+		return (byte)num != 0;
+	}
+
+	internal static void qz(Exception innerException, Exception nestedException)
+	{
+		throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+	}
+
+	internal static void ra(string errorMessage)
+	{
+		throw new b.ModuleLoadException(errorMessage);
+	}
+
+	internal static void ra(string errorMessage, Exception innerException)
+	{
+		throw new b.ModuleLoadException(errorMessage, innerException);
+	}
+
+	internal static void rb(EventHandler handler)
+	{
+		b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Guid rc(_GUID* guid)
+	{
+		return new Guid((uint)*(int*)guid,
+			*(ushort*)((byte*)guid + 4),
+			*(ushort*)((byte*)guid + 6),
+			*((byte*)guid + 8),
+			*((byte*)guid + 9),
+			*((byte*)guid + 10),
+			*((byte*)guid + 11),
+			*((byte*)guid + 12),
+			*((byte*)guid + 13),
+			*((byte*)guid + 14),
+			*((byte*)guid + 15));
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe int rf(void* cookie)
+	{
+		GC.KeepAlive(int.MaxValue);
+		return 0;
+	}
+
+	[SecuritySafeCritical]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool ri()
+	{
+		if ((rg() && !lk) || (rh() && !lm && (int)__native_startup_state == 0))
+		{
+			return true;
+		}
+
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool rj()
+	{
+		return ll;
+	}
+
+	internal static void rl()
+	{
+		lc = 0;
+	}
+
+	internal static void rm()
+	{
+		ks = 0;
+	}
+
+	internal static void rn()
+	{
+		kx = false;
+	}
+
+	internal static void ro()
+	{
+		lf = b.Progress.State.NotInitialized;
+	}
+
+	internal static void rp()
+	{
+		la = b.Progress.State.NotInitialized;
+	}
+
+	internal static void rq()
+	{
+		li = b.Progress.State.NotInitialized;
+	}
+
+	internal static void rr()
+	{
+		kv = b.Progress.State.NotInitialized;
+	}
+
+	[SecurityCritical]
+	internal static unsafe void rt(b.LanguageSupport* t)
+	{
+		sj((cd*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		rk();
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static unsafe void rx(b.LanguageSupport* t)
+	{
+		sj((cd*)t, "The C++ module failed to load during registration for the unload events.\n");
+		rb(sc);
+	}
+
+	[SecurityCritical]
+	internal static void rz()
+	{
+		_app_exit_callback();
+	}
+
+	[SecurityCritical]
+	internal static unsafe int sa(void* cookie)
+	{
+		_exit_callback();
+		lk = false;
+		if (lq)
+		{
+			_cexit();
+			__native_startup_state = __enative_startup_state.uninitialized;
+			lq = false;
+		}
+
+		lm = false;
+		return 0;
+	}
+
+	[SecurityCritical]
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	[PrePrepareMethod]
+	internal static void sc(object source, EventArgs arguments)
+	{
+		if (lc != 0 && Interlocked.Exchange(ref ks, 1) == 0)
+		{
+			bool b = Interlocked.Decrement(ref ln) == 0;
+			rz();
+			if (b)
+			{
+				sb();
+			}
+		}
+	}
+
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void sd(b.LanguageSupport* t, Exception innerException)
+	{
+		try
+		{
+			bool flag = Interlocked.Decrement(ref ln) == 0;
+			rz();
+			if (flag)
+			{
+				sb();
+			}
+		}
+		catch (Exception nestedException)
+		{
+			qz(innerException, nestedException);
+		}
+		catch
+		{
+			qz(innerException, null);
+		}
+	}
+
+	[SecurityCritical]
+	internal static unsafe b.LanguageSupport* se(b.LanguageSupport* t)
+	{
+		sh((cd*)t);
+		return t;
+	}
+
+	[SecurityCritical]
+	internal static unsafe void sf(b.LanguageSupport* t)
+	{
+		si((cd*)t);
+	}
+
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static unsafe void sg(b.LanguageSupport* t)
+	{
+		bool flag = false;
+		RuntimeHelpers.PrepareConstrainedRegions();
+		try
+		{
+			sj((cd*)t, "The C++ module failed to load.\n");
+			RuntimeHelpers.PrepareConstrainedRegions();
+			try
+			{
+			}
+			finally
+			{
+				Interlocked.Increment(ref ln);
+				flag = true;
+			}
+			ry(t);
+		}
+		catch (Exception innerException)
+		{
+			if (flag)
+			{
+				sd(t, innerException);
+			}
+
+			ra(sk((cd*)t), innerException);
+		}
+		catch
+		{
+			if (flag)
+			{
+				sd(t, null);
+			}
+
+			ra(sk((cd*)t), null);
+		}
+	}
+
+	[DebuggerStepThrough]
+	[SecuritySafeCritical]
+	internal static unsafe cd* sh(cd* t)
+	{
+		nint value = (nint)GCHandle.Alloc(null);
+		*(int*)t = (int)(void*)value;
+		return t;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void si(cd* t)
+	{
+		nint value = new IntPtr(*(int*)t);
+		GCHandle handle = (GCHandle)value;
+		handle.Free();
+		*(int*)t = 0;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static unsafe cd* sj(cd* t, string message)
+	{
+		nint value = new IntPtr(*(int*)t);
+		GCHandle handle = (GCHandle)value;
+		handle.Target = message;
+		return t;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe string sk(cd* t)
+	{
+		nint value = new IntPtr(*(int*)t);
+		GCHandle gCHandle = (GCHandle)value;
+		return (string)gCHandle.Target;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static unsafe ValueType sm()
+	{
+		if (lx != null)
+		{
+			nint value = new IntPtr(lx);
+			return GCHandle.FromIntPtr(value);
+		}
+
+		return null;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void sn(object value)
+	{
+		lx = null;
+		so(value);
+	}
+
+	[DebuggerStepThrough]
+	[SecuritySafeCritical]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool sr()
+	{
+		var result = sp() != null;
+		return result;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static void ss()
+	{
+		if (!sr())
+		{
+			sn(new object());
+			ly = 0;
+		}
+
+		ly++;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static void st()
+	{
+		ly--;
+		if (ly == 0)
+		{
+			sq();
+		}
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static void su()
+	{
+		Monitor.Enter(sp());
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static void sv()
+	{
+		Monitor.Exit(sp());
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool sw()
+	{
+		bool result = false;
+		if (sr())
+		{
+			su();
+			result = true;
+		}
+
+		return result;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool sx()
+	{
+		bool result = false;
+		if (sr())
+		{
+			sv();
+			result = true;
+		}
+
+		return result;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool sy()
+	{
+		ss();
+		return sr();
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static void sz()
+	{
+		st();
+	}
+
+	[SecurityCritical]
+	internal static unsafe int _atexit_helper(
+		delegate*<void> func,
+		uint* __pexit_list_size,
+		delegate*<void>** __ponexitend_e,
+		delegate*<void>** __ponexitbegin_e)
+	{
+		delegate*<void> registered = null;
+		if (func == null)
+		{
+			return -1;
+		}
+
+		if (sw())
+		{
+			try
+			{
+				try
+				{
+					delegate*<void>* begin = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
+					delegate*<void>* end = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+					int usedBytes = (int)((byte*)end - (byte*)begin);
+					if (*__pexit_list_size - 1 < (uint)usedBytes >> 2)
+					{
+						try
+						{
+							uint currentBytes = *__pexit_list_size * 4;
+							uint growBytes = (currentBytes < 2048u) ? currentBytes : 2048u;
+							IntPtr block = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(currentBytes + growBytes)));
+							end = (delegate*<void>*)((byte*)block.ToPointer() + usedBytes);
+							begin = (delegate*<void>*)block.ToPointer();
+							uint size = *__pexit_list_size;
+							*__pexit_list_size = size + ((512u < size) ? 512u : size);
+						}
+						catch (OutOfMemoryException)
+						{
+							IntPtr block = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
+							end = (delegate*<void>*)((byte*)block.ToPointer() + usedBytes);
+							begin = (delegate*<void>*)block.ToPointer();
+							*__pexit_list_size = *__pexit_list_size + 4;
+						}
+					}
+
+					*end = func;
+					end++;
+					registered = func;
+					*__ponexitbegin_e = (delegate*<void>*)EncodePointer(begin);
+					*__ponexitend_e = (delegate*<void>*)EncodePointer(end);
+				}
+				catch (OutOfMemoryException)
+				{
+				}
+			}
+			finally
+			{
+				sx();
+			}
+		}
+
+		return registered != null ? 0 : -1;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static unsafe int _initatexit_m()
+	{
+		bool flag = true;
+		int result = 0;
+		if (sy() == flag)
+		{
+			IntPtr intPtr = Marshal.AllocHGlobal(128);
+			lv = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			lw = lv;
+			lu = 32u;
+			result = 1;
+		}
+
+		return result;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe int _initatexit_app_domain()
+	{
+		bool flag = true;
+		if (sy() == flag)
+		{
+			IntPtr intPtr = Marshal.AllocHGlobal(128);
+			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitend_app_domain = __onexitbegin_app_domain;
+			__exit_list_size_app_domain = 32u;
+		}
+		return 1;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe delegate*<void*> tg(delegate*<void*> methodToken)
+	{
+		ModuleHandle module = tf();
+		RuntimeMethodHandle runtimeMethodHandle = module.ResolveMethodHandle((int)methodToken);
+		IntPtr functionPointer = runtimeMethodHandle.GetFunctionPointer();
+		return (delegate*<void*>)functionPointer.ToPointer();
+	}
+
+	internal static unsafe void tb(std._Fac_tidy_reg_t* t)
+	{
+		if (mb != null)
+		{
+			do
+			{
+				std._Fac_node* ptr = mb;
+				mb = *(std._Fac_node**)mb;
+				ta(ptr);
+				delete(ptr);
+			}
+			while (mb != null);
+		}
+	}
+
+	internal static unsafe void tc()
+	{
+		_atexit_m((delegate*<void>)(&td));
+	}
+
+	internal static unsafe void te(std._Facet_base* _This)
+	{
+		std._Fac_node* ptr = (std._Fac_node*)@new(8u);
+		bool flag = false;
+		std._Fac_node* value;
+		try
+		{
+			if (ptr != null)
+			{
+				*(int*)ptr = (int)mb;
+				*(int*)((byte*)ptr + 4) = (int)(void*)_This;
+				value = ptr;
+			}
+			else
+			{
+				value = null;
+			}
+
+			flag = true;
+		}
+		finally
+		{
+			if (!flag)
+			{
+				delete(ptr);
+			}
+		}
+
+		mb = value;
+	}
+
+	[DebuggerStepThrough]
+	internal static ModuleHandle tf()
+	{
+		return typeof(b.ThisModule).Module.ModuleHandle;
+	}
+}
