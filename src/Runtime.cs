@@ -1,0 +1,252 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+internal partial class Module1
+{
+	internal static int ju;
+
+	internal static bool lk;
+
+	internal static bool ll;
+
+	internal static bool lm;
+
+	internal static int ln;
+
+	internal static bool lq;
+
+	internal static uint lu;
+
+	internal static unsafe delegate*<void>* lv;
+
+	internal static unsafe delegate*<void>* lw;
+
+	internal static unsafe std._Fac_node* mb;
+
+	internal static uint __native_dllmain_reason;
+
+	internal static __enative_startup_state __native_startup_state;
+
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern bool rg();
+
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern bool rh();
+
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void rk();
+
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void ry(
+		b.LanguageSupport* p0);
+
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void sb();
+
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void so(
+		object p0);
+
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern object sp();
+
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void sq();
+
+	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void ta(
+		std._Fac_node* p0);
+
+	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void td();
+
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int _atexit_m(
+		delegate*<void> p0);
+
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void _app_exit_callback();
+
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void _exit_callback();
+
+	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void ng(
+		std.n* p0,
+		[MarshalAs(UnmanagedType.U1)] bool p1,
+		uint p2);
+
+	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe std.n* nh(
+		std.n* p0,
+		sbyte* p1,
+		uint p2);
+
+	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void pt(
+		std.bx* p0);
+
+	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void qk(
+		std.at* p0,
+		uint p1);
+
+	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe std.p* qu(
+		std.locale* p0);
+}
+
+internal struct cd { }
+
+internal struct _s__ThrowInfo { }
+
+internal struct _GUID { }
+
+internal struct _EXCEPTION_POINTERS { }
+
+internal enum __enative_startup_state
+{
+	uninitialized
+}
+
+namespace b
+{
+	internal struct LanguageSupport { }
+
+	internal class ModuleLoadException : Exception
+	{
+		internal ModuleLoadException(string message) : base(message) { }
+
+		internal ModuleLoadException(string message, Exception innerException) : base(message, innerException) { }
+	}
+
+	internal class ModuleLoadExceptionHandlerException : ModuleLoadException
+	{
+		internal ModuleLoadExceptionHandlerException(string message, Exception innerException, Exception nestedException) : base(message, innerException) { }
+	}
+
+	internal class ModuleUninitializer
+	{
+		internal static ModuleUninitializer _ModuleUninitializer = new ModuleUninitializer();
+
+		internal void AddHandler(EventHandler handler)
+		{
+			AppDomain.CurrentDomain.DomainUnload += handler;
+			AppDomain.CurrentDomain.ProcessExit += handler;
+		}
+	}
+
+	internal class Progress
+	{
+		internal enum State
+		{
+			NotInitialized
+		}
+	}
+
+	internal class ThisModule { }
+}
+
+namespace std
+{
+	internal struct q { }
+
+	internal struct r { }
+
+	internal struct bz
+	{
+		internal enum _Initfl
+		{
+			_Openfl
+		}
+	}
+
+	internal struct o { }
+
+	internal struct ios_base { }
+
+	internal struct _Fac_node { }
+
+	internal struct s { }
+
+	internal struct p { }
+
+	internal struct locale
+	{
+		internal struct id { }
+
+		internal struct facet { }
+
+		internal struct _Locimp { }
+	}
+
+	internal struct error_condition { }
+
+	internal struct _Container_base0 { }
+
+	internal struct n { }
+
+	internal struct exception { }
+
+	internal struct bx { }
+
+	internal struct at { }
+
+	internal struct error_category { }
+
+	internal struct codecvt_base { }
+
+	internal struct bo { }
+
+	internal struct bad_cast { }
+
+	internal struct ar { }
+
+	internal struct error_code { }
+
+	internal struct aq { }
+
+	internal struct _Facet_base { }
+
+	internal struct _Fac_tidy_reg_t { }
+}

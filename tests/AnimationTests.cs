@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.InteropServices;
+using Xunit;
+
+public unsafe class AnimationTests
+{
+	[Fact]
+	public void SetUpKeepsTheWholeFramesPointerAndRunsEachFrameToTheEnd()
+	{
+		uint* frames = (uint*)Marshal.AllocHGlobal(3 * sizeof(uint));
+		byte* animation = (byte*)Marshal.AllocHGlobal(sizeof(Animation));
+		for (int i = 0; i < sizeof(Animation); i++)
+		{
+			animation[i] = 0xFF;
+		}
+
+		Module1.my((Animation*)animation, 10, 3, frames);
+		Assert.True(*(uint**)animation == frames);
+		Assert.False(Module1.nb((Animation*)animation));
+		Module1.mz((Animation*)animation, 0.15);
+		Assert.Equal(1, *(int*)(animation + 32));
+		Assert.False(Module1.nb((Animation*)animation));
+		Module1.mz((Animation*)animation, 0.2);
+		Assert.True(Module1.nb((Animation*)animation));
+		Assert.Equal(2, *(int*)(animation + 32));
+	}
+}
