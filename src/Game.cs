@@ -40,11 +40,63 @@ internal partial class Module1
 
 	internal static int timeLeft;
 
-	internal static uint headsBoxTextID, heads0TextID, heads1TextID, heads2TextID, heads3TextID, heads4TextID, heads5TextID, heads6TextID, heads7TextID, heads8TextID, heads9TextID, heads10TextID, heads11TextID, heads12TextID, heads13TextID, heads14TextID;
+	internal static uint headsBoxTextID;
 
-	internal static uint numBox1TextID, numBox2TextID, numBox3TextID;
+	internal static uint heads0TextID;
 
-	internal static uint number0TextID, number1TextID, number2TextID, number3TextID, number4TextID, number5TextID, number6TextID, number7TextID, number8TextID, number9TextID;
+	internal static uint heads1TextID;
+
+	internal static uint heads2TextID;
+
+	internal static uint heads3TextID;
+
+	internal static uint heads4TextID;
+
+	internal static uint heads5TextID;
+
+	internal static uint heads6TextID;
+
+	internal static uint heads7TextID;
+
+	internal static uint heads8TextID;
+
+	internal static uint heads9TextID;
+
+	internal static uint heads10TextID;
+
+	internal static uint heads11TextID;
+
+	internal static uint heads12TextID;
+
+	internal static uint heads13TextID;
+
+	internal static uint heads14TextID;
+
+	internal static uint numBox1TextID;
+
+	internal static uint numBox2TextID;
+
+	internal static uint numBox3TextID;
+
+	internal static uint number0TextID;
+
+	internal static uint number1TextID;
+
+	internal static uint number2TextID;
+
+	internal static uint number3TextID;
+
+	internal static uint number4TextID;
+
+	internal static uint number5TextID;
+
+	internal static uint number6TextID;
+
+	internal static uint number7TextID;
+
+	internal static uint number8TextID;
+
+	internal static uint number9TextID;
 
 	internal static unsafe CollisionObject* dolphin;
 
@@ -60,7 +112,13 @@ internal partial class Module1
 
 	internal static unsafe CollisionObject* swimmer;
 
-	internal static uint titleTextID, creditsTextID, gameOverTextID, victoryTextID;
+	internal static uint titleTextID;
+
+	internal static uint creditsTextID;
+
+	internal static uint gameOverTextID;
+
+	internal static uint victoryTextID;
 
 	internal static unsafe irrklang.ISoundEngine* soundEngine;
 
@@ -231,13 +289,14 @@ internal partial class Module1
 		foreach (string line in File.ReadAllLines(fileName))
 		{
 			string[] parts = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-			List<float> values = parts.Length == 0 ? null : parts[0] == "v" ? positions : parts[0] == "vt" ? texCoords : parts[0] == "vn" ? normals : null;
+			string kind = parts.Length > 0 ? parts[0] : "";
+			List<float> values = kind == "v" ? positions : kind == "vt" ? texCoords : kind == "vn" ? normals : null;
 			for (int i = 1; values != null && i < parts.Length; i++)
 			{
 				values.Add(float.Parse(parts[i], CultureInfo.InvariantCulture));
 			}
 
-			for (int i = 1; parts.Length == 4 && parts[0] == "f" && i < 4; i++)
+			for (int i = 1; kind == "f" && i < 4; i++)
 			{
 				string[] index = parts[i].Split('/');
 				int texCoord = (int.Parse(index[1]) - 1) * 2;
@@ -362,8 +421,13 @@ internal partial class Module1
 
 			byte* dolphinData = (byte*)dolphin;
 			byte* swimmerData = (byte*)swimmer;
-			float distance = (float)Math.Sqrt(pg(*(float*)(swimmerData + 96) - *(float*)(dolphinData + 96), 2) + pg(*(float*)(swimmerData + 100) - *(float*)(dolphinData + 100), 2) + pg(*(float*)(swimmerData + 104) - *(float*)(dolphinData + 104), 2));
-			if (!InGameOverScene && distance < *(float*)(dolphinData + 136) + *(float*)(swimmerData + 136))
+			float deltaX = *(float*)(swimmerData + 96) - *(float*)(dolphinData + 96);
+			float deltaY = *(float*)(swimmerData + 100) - *(float*)(dolphinData + 100);
+			float deltaZ = *(float*)(swimmerData + 104) - *(float*)(dolphinData + 104);
+			float distance = (float)Math.Sqrt(pg(deltaX, 2) + pg(deltaY, 2) + pg(deltaZ, 2));
+			float dolphinRadius = *(float*)(dolphinData + 136);
+			float swimmerRadius = *(float*)(swimmerData + 136);
+			if (!InGameOverScene && distance < dolphinRadius + swimmerRadius)
 			{
 				score++;
 				updateSwimmerHeads();

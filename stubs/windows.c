@@ -1,7 +1,8 @@
 /* Stand-in for the Windows bitmap loading the game calls: user32's LoadImageW (a bitmap loaded
    from a file), gdi32's GetObjectW and DeleteObject, and kernel32's GetModuleHandleW. LoadImageW
-   really reads, from a file name in ASCII, an uncompressed 24- or 32-bit .bmp file into a bottom-up DIB, 4-byte aligned rows,
-   and GetObjectW describes it as a BITMAP, laid out as on 64-bit Windows. */
+   really reads, from a file name in ASCII, an uncompressed bottom-up 24- or 32-bit .bmp file into
+   a DIB of 4-byte aligned rows, and GetObjectW describes it as a BITMAP, laid out as on 64-bit
+   Windows. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -61,28 +62,15 @@ void *LoadImageW(void *instance, const uint16_t *name, unsigned type, int width,
 		int32_t bitmapHeight = (int32_t)readLittleEndian(header + 22, 4);
 		uint16_t bitsPixel = (uint16_t)readLittleEndian(header + 28, 2);
 		uint32_t compression = readLittleEndian(header + 30, 4);
-		int32_t rows = bitmapHeight < 0 ? -bitmapHeight : bitmapHeight;
 		int32_t rowBytes = (bitmapWidth * bitsPixel / 8 + 3) & ~3;
-		if (bitmapWidth > 0 && (bitsPixel == 24 || bitsPixel == 32) && (compression == 0 || compression == 3) && fseek(file, bitsOffset, SEEK_SET) == 0)
+		if (bitmapWidth > 0 && bitmapHeight > 0 && (bitsPixel == 24 || bitsPixel == 32) && compression == 0 && fseek(file, bitsOffset, SEEK_SET) == 0)
 		{
 			bitmap = calloc(1, sizeof *bitmap);
-			unsigned char *bits = malloc((size_t)rowBytes * rows);
-			if (bitmap != NULL && bits != NULL && fread(bits, (size_t)rowBytes, (size_t)rows, file) == (size_t)rows)
+			unsigned char *bits = malloc((size_t)rowBytes * bitmapHeight);
+			if (bitmap != NULL && bits != NULL && fread(bits, (size_t)rowBytes, (size_t)bitmapHeight, file) == (size_t)bitmapHeight)
 			{
-				for (int32_t row = 0; bitmapHeight < 0 && row < rows / 2; row++)
-				{
-					unsigned char *top = bits + (size_t)row * rowBytes;
-					unsigned char *bottom = bits + (size_t)(rows - 1 - row) * rowBytes;
-					for (int32_t i = 0; i < rowBytes; i++)
-					{
-						unsigned char swap = top[i];
-						top[i] = bottom[i];
-						bottom[i] = swap;
-					}
-				}
-
 				bitmap->bmWidth = bitmapWidth;
-				bitmap->bmHeight = rows;
+				bitmap->bmHeight = bitmapHeight;
 				bitmap->bmWidthBytes = rowBytes;
 				bitmap->bmPlanes = 1;
 				bitmap->bmBitsPixel = bitsPixel;
@@ -106,11 +94,6 @@ int GetObjectW(void *object, int size, void *buffer)
 	if (object == NULL)
 	{
 		return 0;
-	}
-
-	if (buffer == NULL)
-	{
-		return sizeof(BITMAP);
 	}
 
 	int copied = size < (int)sizeof(BITMAP) ? size : (int)sizeof(BITMAP);
