@@ -124,9 +124,9 @@ internal partial class Module1
 
 	internal static double sceneTime;
 
-	internal static GLFWerrorfun errorCallback;
+	internal static GLFWerrorfun errorFun;
 
-	internal static GLFWkeyfun keyCallback;
+	internal static GLFWkeyfun keyFun;
 
 	[DllImport("glfw3.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -167,14 +167,14 @@ internal partial class Module1
 
 	internal static unsafe GLFWwindow* setupGame()
 	{
-		soundEngine = uc(irrklang.E_SOUND_OUTPUT_DRIVER.ESOD_AUTO_DETECT, 0, null, (sbyte*)Marshal.StringToHGlobalAnsi("1.6.0"));
+		soundEngine = createIrrKlangDevice(irrklang.E_SOUND_OUTPUT_DRIVER.ESOD_AUTO_DETECT, 0, null, (sbyte*)Marshal.StringToHGlobalAnsi("1.6.0"));
 		if (soundEngine == null)
 		{
 			return null;
 		}
 
-		errorCallback = pa;
-		glfwSetErrorCallback(errorCallback);
+		errorFun = errorCallback;
+		glfwSetErrorCallback(errorFun);
 		if (glfwInit() == 0)
 		{
 			return null;
@@ -188,8 +188,8 @@ internal partial class Module1
 		}
 
 		glfwMakeContextCurrent(window);
-		keyCallback = pb;
-		glfwSetKeyCallback(window, keyCallback);
+		keyFun = keyCallback;
+		glfwSetKeyCallback(window, keyFun);
 		glfwSetInputMode(window, 208897, 212994);
 		glfwSwapInterval(1);
 		srand((uint)_time64(null));
@@ -251,8 +251,8 @@ internal partial class Module1
 			splashFrames[i] = loadTexture("textures/splash" + i + ".bmp");
 		}
 
-		splashAnimation = my((Animation*)Marshal.AllocHGlobal(sizeof(Animation)), 12, 4, splashFrames);
-		nd(splashAnimation);
+		splashAnimation = initAnimation((Animation*)Marshal.AllocHGlobal(sizeof(Animation)), 12, 4, splashFrames);
+		stopAnimation(splashAnimation);
 	}
 
 	internal static unsafe uint loadTexture(string fileName)
@@ -371,8 +371,8 @@ internal partial class Module1
 	internal static unsafe void updateGame(double timePassed)
 	{
 		moveDolphin(timePassed);
-		mz(splashAnimation, timePassed);
-		if (nb(splashAnimation))
+		updateAnimation(splashAnimation, timePassed);
+		if (animationFinished(splashAnimation))
 		{
 			splashSoundPlaying = false;
 		}
@@ -424,7 +424,7 @@ internal partial class Module1
 			float deltaX = *(float*)(swimmerData + 96) - *(float*)(dolphinData + 96);
 			float deltaY = *(float*)(swimmerData + 100) - *(float*)(dolphinData + 100);
 			float deltaZ = *(float*)(swimmerData + 104) - *(float*)(dolphinData + 104);
-			float distance = (float)Math.Sqrt(pg(deltaX, 2) + pg(deltaY, 2) + pg(deltaZ, 2));
+			float distance = (float)Math.Sqrt(pow(deltaX, 2) + pow(deltaY, 2) + pow(deltaZ, 2));
 			float dolphinRadius = *(float*)(dolphinData + 136);
 			float swimmerRadius = *(float*)(swimmerData + 136);
 			if (!InGameOverScene && distance < dolphinRadius + swimmerRadius)
@@ -475,7 +475,7 @@ internal partial class Module1
 			drawObject(sun);
 			drawObject((DrawObject*)dolphin);
 			drawObject((DrawObject*)swimmer);
-			if (!nb(splashAnimation))
+			if (!animationFinished(splashAnimation))
 			{
 				uint* frames = *(uint**)splashAnimation;
 				int frame = *(int*)((byte*)splashAnimation + 32);

@@ -571,10 +571,10 @@ internal partial class Module1
 		float p0,
 		float p1);
 
-	[DllImport("irrKlang.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "createIrrKlangDevice")]
+	[DllImport("irrKlang.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe irrklang.ISoundEngine* uc(
+	internal static extern unsafe irrklang.ISoundEngine* createIrrKlangDevice(
 		irrklang.E_SOUND_OUTPUT_DRIVER p0,
 		int p1,
 		sbyte* p2,
@@ -1022,60 +1022,60 @@ internal partial class Module1
 		return (int)t == *(int*)((byte*)_Code + 4) && *(int*)_Code == _Errval;
 	}
 
-	internal static unsafe Animation* my(Animation* t, int frameRate, int numFrames, uint* frames)
+	internal static unsafe Animation* initAnimation(Animation* animation, int frameRate, int numFrames, uint* frames)
 	{
-		*(double*)((byte*)t + 16) = 1d / (float)frameRate;
-		*(int*)((byte*)t + 24) = numFrames;
-		*(double*)((byte*)t + 8) = 0d;
-		*(uint**)t = frames;
-		*(sbyte*)((byte*)t + 28) = 0;
-		*(int*)((byte*)t + 32) = 0;
-		return t;
+		*(double*)((byte*)animation + 16) = 1d / (float)frameRate;
+		*(int*)((byte*)animation + 24) = numFrames;
+		*(double*)((byte*)animation + 8) = 0d;
+		*(uint**)animation = frames;
+		*(sbyte*)((byte*)animation + 28) = 0;
+		*(int*)((byte*)animation + 32) = 0;
+		return animation;
 	}
 
-	internal static unsafe void mz(Animation* t, double timePassed)
+	internal static unsafe void updateAnimation(Animation* animation, double timePassed)
 	{
-		if (*((byte*)t + 28) == 0)
+		if (*((byte*)animation + 28) == 0)
 		{
-			*(double*)((byte*)t + 8) = timePassed + *(double*)((byte*)t + 8);
+			*(double*)((byte*)animation + 8) = timePassed + *(double*)((byte*)animation + 8);
 		}
 
-		double frameTime = *(double*)((byte*)t + 16);
-		double elapsed = *(double*)((byte*)t + 8);
-		if (elapsed > (*(int*)((byte*)t + 32) + 1) * frameTime)
+		double frameTime = *(double*)((byte*)animation + 16);
+		double elapsed = *(double*)((byte*)animation + 8);
+		if (elapsed > (*(int*)((byte*)animation + 32) + 1) * frameTime)
 		{
-			int lastFrame = *(int*)((byte*)t + 24) - 1;
+			int lastFrame = *(int*)((byte*)animation + 24) - 1;
 			do
 			{
-				int frame = *(int*)((byte*)t + 32);
+				int frame = *(int*)((byte*)animation + 32);
 				if (frame == lastFrame)
 				{
-					*(sbyte*)((byte*)t + 28) = 1;
+					*(sbyte*)((byte*)animation + 28) = 1;
 					return;
 				}
 
-				*(int*)((byte*)t + 32) = frame + 1;
+				*(int*)((byte*)animation + 32) = frame + 1;
 			}
-			while (elapsed > (*(int*)((byte*)t + 32) + 1) * frameTime);
+			while (elapsed > (*(int*)((byte*)animation + 32) + 1) * frameTime);
 		}
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool nb(Animation* t)
+	internal static unsafe bool animationFinished(Animation* animation)
 	{
-		return *((byte*)t + 28) != 0;
+		return *((byte*)animation + 28) != 0;
 	}
 
-	internal static unsafe void nc(Animation* t)
+	internal static unsafe void restartAnimation(Animation* animation)
 	{
-		*(sbyte*)((byte*)t + 28) = 0;
-		*(int*)((byte*)t + 32) = 0;
-		*(double*)((byte*)t + 8) = 0d;
+		*(sbyte*)((byte*)animation + 28) = 0;
+		*(int*)((byte*)animation + 32) = 0;
+		*(double*)((byte*)animation + 8) = 0d;
 	}
 
-	internal static unsafe void nd(Animation* t)
+	internal static unsafe void stopAnimation(Animation* animation)
 	{
-		*(sbyte*)((byte*)t + 28) = 1;
+		*(sbyte*)((byte*)animation + 28) = 1;
 	}
 
 	internal static unsafe std.n* ne(std.n* t, sbyte* _Ptr)
@@ -1217,12 +1217,12 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void pa(int error, sbyte* description)
+	internal static unsafe void errorCallback(int error, sbyte* description)
 	{
 		fputs(description, (_iobuf*)((byte*)__iob_func() + 64));
 	}
 
-	internal static unsafe void pb(GLFWwindow* window, int key, int scancode, int action, int mods)
+	internal static unsafe void keyCallback(GLFWwindow* window, int key, int scancode, int action, int mods)
 	{
 		if (action == 1)
 		{
@@ -1419,7 +1419,7 @@ internal partial class Module1
 			float deltaX = (float)(Math.Sin(*heading * Math.PI / 180d) * *speed * timePassed);
 			float newZ = *(float*)(dolphinData + 104) + deltaZ;
 			float newX = *(float*)(dolphinData + 96) + deltaX;
-			float distance = (float)Math.Sqrt(pg(newX, 2) + pg(newZ, 2));
+			float distance = (float)Math.Sqrt(pow(newX, 2) + pow(newZ, 2));
 			if (distance < 770f)
 			{
 				double angle = rotY * Math.PI / 180d;
@@ -1462,7 +1462,7 @@ internal partial class Module1
 					*(float*)(splashData + 96) = *(float*)(dolphinData + 96);
 					*(float*)(splashData + 104) = *(float*)(dolphinData + 104);
 					*(float*)(splashData + 76) = *(float*)(dolphinData + 76);
-					nc(splashAnimation);
+					restartAnimation(splashAnimation);
 				}
 			}
 		}
@@ -1544,7 +1544,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static float pg(float _X, int _Y)
+	internal static float pow(float _X, int _Y)
 	{
 		uint exponent = _Y >= 0 ? (uint)_Y : (uint)(-_Y);
 		float result = 1f;

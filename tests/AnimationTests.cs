@@ -14,14 +14,14 @@ public unsafe class AnimationTests
 			animation[i] = 0xFF;
 		}
 
-		Module1.my((Animation*)animation, 10, 3, frames);
+		Module1.initAnimation((Animation*)animation, 10, 3, frames);
 		Assert.True(*(uint**)animation == frames);
-		Assert.False(Module1.nb((Animation*)animation));
-		Module1.mz((Animation*)animation, 0.15);
+		Assert.False(Module1.animationFinished((Animation*)animation));
+		Module1.updateAnimation((Animation*)animation, 0.15);
 		Assert.Equal(1, *(int*)(animation + 32));
-		Assert.False(Module1.nb((Animation*)animation));
-		Module1.mz((Animation*)animation, 0.2);
-		Assert.True(Module1.nb((Animation*)animation));
+		Assert.False(Module1.animationFinished((Animation*)animation));
+		Module1.updateAnimation((Animation*)animation, 0.2);
+		Assert.True(Module1.animationFinished((Animation*)animation));
 		Assert.Equal(2, *(int*)(animation + 32));
 	}
 }

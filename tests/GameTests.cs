@@ -50,7 +50,7 @@ public unsafe class GameTests : IClassFixture<GameFixture>
 
 	static void press(int key)
 	{
-		Module1.pb(GameFixture.window, key, 0, 1, 0);
+		Module1.keyCallback(GameFixture.window, key, 0, 1, 0);
 	}
 
 	[Fact]
@@ -101,8 +101,8 @@ public unsafe class GameTests : IClassFixture<GameFixture>
 			Module1.updateGame(1d / 60d);
 		}
 
-		Module1.pb(GameFixture.window, 265, 0, 0, 0);
-		Module1.pb(GameFixture.window, 263, 0, 0, 0);
+		Module1.keyCallback(GameFixture.window, 265, 0, 0, 0);
+		Module1.keyCallback(GameFixture.window, 263, 0, 0, 0);
 		Assert.True(field(Module1.dolphin, 76) > 185f);
 		Assert.True(field(Module1.dolphin, 108) > 100f);
 		Assert.Equal(180f, Module1.rotY + field(Module1.dolphin, 76), 2);
@@ -210,12 +210,12 @@ public unsafe class GameTests : IClassFixture<GameFixture>
 				Assert.Equal(new[] { field(Module1.dolphin, 96), field(Module1.dolphin, 104) }, new[] { field(Module1.splash, 96), field(Module1.splash, 104) });
 			}
 
-			splashDrawn |= !Module1.nb(Module1.splashAnimation) && *(int*)((byte*)Module1.splashAnimation + 32) == 3;
+			splashDrawn |= !Module1.animationFinished(Module1.splashAnimation) && *(int*)((byte*)Module1.splashAnimation + 32) == 3;
 		}
 
 		dup2(savedError, 2);
 		close(logFile);
-		Module1.pb(GameFixture.window, 265, 0, 0, 0);
+		Module1.keyCallback(GameFixture.window, 265, 0, 0, 0);
 		Assert.Equal(2, splashes);
 		Assert.True(splashDrawn);
 		Assert.Equal(2, File.ReadAllText(log).Split(new[] { "playing audio/splash.wav" }, StringSplitOptions.None).Length - 1);
