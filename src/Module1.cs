@@ -39,10 +39,10 @@ internal partial class Module1
 	internal static unsafe delegate*<void>* __onexitend_app_domain;
 
 	[FixedAddressValueType]
-	internal static unsafe void* lx;
+	internal static unsafe void* lockHandle;
 
 	[FixedAddressValueType]
-	internal static int ly;
+	internal static int lockReferenceCount;
 
 	[DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
 	[SecurityCritical]
@@ -1740,7 +1740,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool qy()
+	internal static bool notInProcessAttachOrDetach()
 	{
 		var result = (__native_dllmain_reason != uint.MaxValue);
 		if (!result)
@@ -1752,28 +1752,28 @@ internal partial class Module1
 		return (byte)num != 0;
 	}
 
-	internal static void qz(Exception innerException, Exception nestedException)
+	internal static void throwNestedModuleLoadException(Exception innerException, Exception nestedException)
 	{
 		throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
-	internal static void ra(string errorMessage)
+	internal static void throwModuleLoadException(string errorMessage)
 	{
 		throw new b.ModuleLoadException(errorMessage);
 	}
 
-	internal static void ra(string errorMessage, Exception innerException)
+	internal static void throwModuleLoadException(string errorMessage, Exception innerException)
 	{
 		throw new b.ModuleLoadException(errorMessage, innerException);
 	}
 
-	internal static void rb(EventHandler handler)
+	internal static void registerModuleUninitializer(EventHandler handler)
 	{
 		b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Guid rc(_GUID* guid)
+	internal static unsafe Guid toGuid(_GUID* guid)
 	{
 		return new Guid((uint)*(int*)guid,
 			*(ushort*)((byte*)guid + 4),
@@ -1849,28 +1849,28 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal static unsafe void rt(b.LanguageSupport* t)
+	internal static unsafe void initializeDefaultAppDomain(b.LanguageSupport* t)
 	{
-		sj((cd*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		assignGcroot((gcroot*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		rk();
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void rx(b.LanguageSupport* t)
+	internal static unsafe void registerUnloadEvents(b.LanguageSupport* t)
 	{
-		sj((cd*)t, "The C++ module failed to load during registration for the unload events.\n");
-		rb(sc);
+		assignGcroot((gcroot*)t, "The C++ module failed to load during registration for the unload events.\n");
+		registerModuleUninitializer(domainUnload);
 	}
 
 	[SecurityCritical]
-	internal static void rz()
+	internal static void runAppExitCallback()
 	{
 		_app_exit_callback();
 	}
 
 	[SecurityCritical]
-	internal static unsafe int sa(void* cookie)
+	internal static unsafe int uninitializeDefaultDomain(void* cookie)
 	{
 		_exit_callback();
 		lk = false;
@@ -1888,12 +1888,12 @@ internal partial class Module1
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[PrePrepareMethod]
-	internal static void sc(object source, EventArgs arguments)
+	internal static void domainUnload(object source, EventArgs arguments)
 	{
 		if (lc != 0 && Interlocked.Exchange(ref ks, 1) == 0)
 		{
 			bool b = Interlocked.Decrement(ref ln) == 0;
-			rz();
+			runAppExitCallback();
 			if (b)
 			{
 				sb();
@@ -1904,12 +1904,12 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void sd(b.LanguageSupport* t, Exception innerException)
+	internal static unsafe void cleanup(b.LanguageSupport* t, Exception innerException)
 	{
 		try
 		{
 			bool flag = Interlocked.Decrement(ref ln) == 0;
-			rz();
+			runAppExitCallback();
 			if (flag)
 			{
 				sb();
@@ -1917,37 +1917,37 @@ internal partial class Module1
 		}
 		catch (Exception nestedException)
 		{
-			qz(innerException, nestedException);
+			throwNestedModuleLoadException(innerException, nestedException);
 		}
 		catch
 		{
-			qz(innerException, null);
+			throwNestedModuleLoadException(innerException, null);
 		}
 	}
 
 	[SecurityCritical]
-	internal static unsafe b.LanguageSupport* se(b.LanguageSupport* t)
+	internal static unsafe b.LanguageSupport* constructLanguageSupport(b.LanguageSupport* t)
 	{
-		sh((cd*)t);
+		constructGcroot((gcroot*)t);
 		return t;
 	}
 
 	[SecurityCritical]
-	internal static unsafe void sf(b.LanguageSupport* t)
+	internal static unsafe void destroyLanguageSupport(b.LanguageSupport* t)
 	{
-		si((cd*)t);
+		destroyGcroot((gcroot*)t);
 	}
 
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void sg(b.LanguageSupport* t)
+	internal static unsafe void initializeLanguageSupport(b.LanguageSupport* t)
 	{
 		bool flag = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			sj((cd*)t, "The C++ module failed to load.\n");
+			assignGcroot((gcroot*)t, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
@@ -1963,25 +1963,25 @@ internal partial class Module1
 		{
 			if (flag)
 			{
-				sd(t, innerException);
+				cleanup(t, innerException);
 			}
 
-			ra(sk((cd*)t), innerException);
+			throwModuleLoadException(gcrootTarget((gcroot*)t), innerException);
 		}
 		catch
 		{
 			if (flag)
 			{
-				sd(t, null);
+				cleanup(t, null);
 			}
 
-			ra(sk((cd*)t), null);
+			throwModuleLoadException(gcrootTarget((gcroot*)t), null);
 		}
 	}
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal static unsafe cd* sh(cd* t)
+	internal static unsafe gcroot* constructGcroot(gcroot* t)
 	{
 		nint value = (nint)GCHandle.Alloc(null);
 		*(int*)t = (int)(void*)value;
@@ -1990,7 +1990,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void si(cd* t)
+	internal static unsafe void destroyGcroot(gcroot* t)
 	{
 		nint value = new IntPtr(*(int*)t);
 		GCHandle handle = (GCHandle)value;
@@ -2000,7 +2000,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe cd* sj(cd* t, string message)
+	internal static unsafe gcroot* assignGcroot(gcroot* t, string message)
 	{
 		nint value = new IntPtr(*(int*)t);
 		GCHandle handle = (GCHandle)value;
@@ -2009,7 +2009,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe string sk(cd* t)
+	internal static unsafe string gcrootTarget(gcroot* t)
 	{
 		nint value = new IntPtr(*(int*)t);
 		GCHandle gCHandle = (GCHandle)value;
@@ -2018,11 +2018,11 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe ValueType sm()
+	internal static unsafe ValueType getLockHandle()
 	{
-		if (lx != null)
+		if (lockHandle != null)
 		{
-			nint value = new IntPtr(lx);
+			nint value = new IntPtr(lockHandle);
 			return GCHandle.FromIntPtr(value);
 		}
 
@@ -2031,68 +2031,68 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void sn(object value)
+	internal static unsafe void createLock(object value)
 	{
-		lx = null;
-		so(value);
+		lockHandle = null;
+		storeLock(value);
 	}
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool sr()
+	internal static bool lockExists()
 	{
-		var result = sp() != null;
+		var result = getLock() != null;
 		return result;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static void ss()
+	internal static void addLockReference()
 	{
-		if (!sr())
+		if (!lockExists())
 		{
-			sn(new object());
-			ly = 0;
+			createLock(new object());
+			lockReferenceCount = 0;
 		}
 
-		ly++;
+		lockReferenceCount++;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static void st()
+	internal static void releaseLockReference()
 	{
-		ly--;
-		if (ly == 0)
+		lockReferenceCount--;
+		if (lockReferenceCount == 0)
 		{
-			sq();
+			destroyLock();
 		}
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static void su()
+	internal static void enterLock()
 	{
-		Monitor.Enter(sp());
+		Monitor.Enter(getLock());
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static void sv()
+	internal static void exitLock()
 	{
-		Monitor.Exit(sp());
+		Monitor.Exit(getLock());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool sw()
+	internal static bool tryEnterLock()
 	{
 		bool result = false;
-		if (sr())
+		if (lockExists())
 		{
-			su();
+			enterLock();
 			result = true;
 		}
 
@@ -2102,12 +2102,12 @@ internal partial class Module1
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool sx()
+	internal static bool tryExitLock()
 	{
 		bool result = false;
-		if (sr())
+		if (lockExists())
 		{
-			sv();
+			exitLock();
 			result = true;
 		}
 
@@ -2117,17 +2117,17 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool sy()
+	internal static bool initializeLock()
 	{
-		ss();
-		return sr();
+		addLockReference();
+		return lockExists();
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static void sz()
+	internal static void terminateLock()
 	{
-		st();
+		releaseLockReference();
 	}
 
 	[SecurityCritical]
@@ -2143,7 +2143,7 @@ internal partial class Module1
 			return -1;
 		}
 
-		if (sw())
+		if (tryEnterLock())
 		{
 			try
 			{
@@ -2185,7 +2185,7 @@ internal partial class Module1
 			}
 			finally
 			{
-				sx();
+				tryExitLock();
 			}
 		}
 
@@ -2198,12 +2198,12 @@ internal partial class Module1
 	{
 		bool flag = true;
 		int result = 0;
-		if (sy() == flag)
+		if (initializeLock() == flag)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			lv = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-			lw = lv;
-			lu = 32u;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32u;
 			result = 1;
 		}
 
@@ -2215,7 +2215,7 @@ internal partial class Module1
 	internal static unsafe int _initatexit_app_domain()
 	{
 		bool flag = true;
-		if (sy() == flag)
+		if (initializeLock() == flag)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
@@ -2227,35 +2227,35 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe delegate*<void*> tg(delegate*<void*> methodToken)
+	internal static unsafe delegate*<void*> resolveMethodToken(delegate*<void*> methodToken)
 	{
-		ModuleHandle module = tf();
+		ModuleHandle module = getThisModuleHandle();
 		RuntimeMethodHandle runtimeMethodHandle = module.ResolveMethodHandle((int)methodToken);
 		IntPtr functionPointer = runtimeMethodHandle.GetFunctionPointer();
 		return (delegate*<void*>)functionPointer.ToPointer();
 	}
 
-	internal static unsafe void tb(std._Fac_tidy_reg_t* t)
+	internal static unsafe void tidyFacets(std._Fac_tidy_reg_t* t)
 	{
-		if (mb != null)
+		if (facetList != null)
 		{
 			do
 			{
-				std._Fac_node* ptr = mb;
-				mb = *(std._Fac_node**)mb;
+				std._Fac_node* ptr = facetList;
+				facetList = *(std._Fac_node**)facetList;
 				ta(ptr);
 				delete(ptr);
 			}
-			while (mb != null);
+			while (facetList != null);
 		}
 	}
 
-	internal static unsafe void tc()
+	internal static unsafe void registerFacetTidy()
 	{
 		_atexit_m((delegate*<void>)(&td));
 	}
 
-	internal static unsafe void te(std._Facet_base* _This)
+	internal static unsafe void registerFacet(std._Facet_base* _This)
 	{
 		std._Fac_node* ptr = (std._Fac_node*)@new(8u);
 		bool flag = false;
@@ -2264,7 +2264,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				*(int*)ptr = (int)mb;
+				*(int*)ptr = (int)facetList;
 				*(int*)((byte*)ptr + 4) = (int)(void*)_This;
 				value = ptr;
 			}
@@ -2283,11 +2283,11 @@ internal partial class Module1
 			}
 		}
 
-		mb = value;
+		facetList = value;
 	}
 
 	[DebuggerStepThrough]
-	internal static ModuleHandle tf()
+	internal static ModuleHandle getThisModuleHandle()
 	{
 		return typeof(b.ThisModule).Module.ModuleHandle;
 	}

@@ -17,13 +17,13 @@ internal partial class Module1
 
 	internal static bool lq;
 
-	internal static uint lu;
+	internal static uint __exit_list_size;
 
-	internal static unsafe delegate*<void>* lv;
+	internal static unsafe delegate*<void>* __onexitbegin_m;
 
-	internal static unsafe delegate*<void>* lw;
+	internal static unsafe delegate*<void>* __onexitend_m;
 
-	internal static unsafe std._Fac_node* mb;
+	internal static unsafe std._Fac_node* facetList;
 
 	internal static uint __native_dllmain_reason;
 
@@ -60,18 +60,18 @@ internal partial class Module1
 	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void so(
+	internal static extern void storeLock(
 		object p0);
 
 	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern object sp();
+	internal static extern object getLock();
 
 	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void sq();
+	internal static extern void destroyLock();
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -136,7 +136,7 @@ internal partial class Module1
 		std.locale* p0);
 }
 
-internal struct cd { }
+internal struct gcroot { }
 
 internal struct _s__ThrowInfo { }
 
