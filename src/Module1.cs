@@ -208,15 +208,15 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void tt(
-		std.r* p0,
+		std.basic_ios* p0,
 		int p1,
 		[MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.q* tu(
-		std.r* p0);
+	internal static extern unsafe std.basic_streambuf* tu(
+		std.basic_ios* p0);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -228,14 +228,14 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int tx(
-		std.q* p0,
+		std.basic_streambuf* p0,
 		sbyte p1);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.s* ty(
-		std.r* p0);
+		std.basic_ios* p0);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -247,7 +247,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe long ua(
-		std.q* p0,
+		std.basic_streambuf* p0,
 		sbyte* p1,
 		long p2);
 
@@ -255,7 +255,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe sbyte ub(
-		std.r* p0);
+		std.basic_ios* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("opengl32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
@@ -659,13 +659,13 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void uh(
-		std.q* p0);
+		std.basic_streambuf* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void ui(
-		std.r* p0);
+		std.basic_ios* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
@@ -691,7 +691,7 @@ internal partial class Module1
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int um(
-		std.p* p0,
+		std.codecvt* p0,
 		int* p1,
 		sbyte* p2,
 		sbyte* p3,
@@ -704,7 +704,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal static extern unsafe int un(
-		std.p* p0,
+		std.codecvt* p0,
 		int* p1,
 		sbyte* p2,
 		sbyte* p3,
@@ -717,62 +717,62 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe sbyte* uo(
-		std.q* p0);
+		std.basic_streambuf* p0);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe sbyte* up(
-		std.q* p0);
+		std.basic_streambuf* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe sbyte* uq(
-		std.q* p0);
+		std.basic_streambuf* p0);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe sbyte* ur(
-		std.q* p0);
+		std.basic_streambuf* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe sbyte* us(
-		std.q* p0);
+		std.basic_streambuf* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal static extern unsafe sbyte* ut(
-		std.q* p0);
+		std.basic_streambuf* p0);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe sbyte* uu(
-		std.q* p0);
+		std.basic_streambuf* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal static extern unsafe sbyte* uv(
-		std.q* p0);
+		std.basic_streambuf* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.r* uw(
-		std.r* p0);
+	internal static extern unsafe std.basic_ios* uw(
+		std.basic_ios* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal static extern unsafe std.o* ux(
 		std.o* p0,
-		std.q* p1,
+		std.basic_streambuf* p1,
 		[MarshalAs(UnmanagedType.U1)]
 		bool p2,
 		int p3);
@@ -781,7 +781,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal static extern unsafe int uy(
-		std.p* p0,
+		std.codecvt* p0,
 		int* p1,
 		sbyte* p2,
 		sbyte* p3,
@@ -790,21 +790,21 @@ internal partial class Module1
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe std.q* uz(
-		std.q* p0);
+	internal static extern unsafe std.basic_streambuf* uz(
+		std.basic_streambuf* p0);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.locale* va(
-		std.q* p0,
+		std.basic_streambuf* p0,
 		std.locale* p1);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void vb(
-		std.q* p0,
+		std.basic_streambuf* p0,
 		sbyte* p1,
 		sbyte* p2,
 		sbyte* p3);
@@ -813,13 +813,13 @@ internal partial class Module1
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void vc(
-		std.q* p0);
+		std.basic_streambuf* p0);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void vc(
-		std.q* p0,
+		std.basic_streambuf* p0,
 		sbyte** p1,
 		sbyte** p2,
 		int* p3,
@@ -1004,12 +1004,12 @@ internal partial class Module1
 	internal static extern void terminate();
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool mi(std.error_condition* t, std.error_condition* _Right)
+	internal static unsafe bool errorConditionEquals(std.error_condition* t, std.error_condition* _Right)
 	{
 		return *(int*)((byte*)t + 4) == *(int*)((byte*)_Right + 4) && *(int*)t == *(int*)_Right;
 	}
 
-	internal static unsafe std.error_condition* mj(std.error_category* t, std.error_condition* result, int _Errval)
+	internal static unsafe std.error_condition* defaultErrorCondition(std.error_category* t, std.error_condition* result, int _Errval)
 	{
 		*(int*)result = _Errval;
 		*(int*)((byte*)result + 4) = (int)t;
@@ -1017,7 +1017,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool mk(std.error_category* t, std.error_code* _Code, int _Errval)
+	internal static unsafe bool errorCategoryEquivalent(std.error_category* t, std.error_code* _Code, int _Errval)
 	{
 		return (int)t == *(int*)((byte*)_Code + 4) && *(int*)_Code == _Errval;
 	}
@@ -1078,11 +1078,11 @@ internal partial class Module1
 		*(sbyte*)((byte*)animation + 28) = 1;
 	}
 
-	internal static unsafe std.n* ne(std.n* t, sbyte* _Ptr)
+	internal static unsafe std.basic_string* constructString(std.basic_string* t, sbyte* _Ptr)
 	{
 		*(int*)((byte*)t + 16) = 0;
 		*(int*)((byte*)t + 20) = 0;
-		ng(t, false, 0u);
+		tidyString(t, false, 0u);
 		uint length;
 		if (*_Ptr == 0)
 		{
@@ -1099,26 +1099,26 @@ internal partial class Module1
 			length = (uint)(end - _Ptr);
 		}
 
-		nh(t, _Ptr, length);
+		assignString(t, _Ptr, length);
 		return t;
 	}
 
-	internal static unsafe void nf(std.n* t)
+	internal static unsafe void destroyString(std.basic_string* t)
 	{
-		ng(t, true, 0u);
+		tidyString(t, true, 0u);
 	}
 
-	internal static unsafe void nu(std.ar* t)
+	internal static unsafe void destroyVector(std.ar* t)
 	{
-		nw(t);
+		tidyVector(t);
 	}
 
-	internal static unsafe void nv(std.at* t)
+	internal static unsafe void destroyVector(std.at* t)
 	{
-		nx(t);
+		tidyVector(t);
 	}
 
-	internal static unsafe void nw(std.ar* t)
+	internal static unsafe void tidyVector(std.ar* t)
 	{
 		if (*(int*)t != 0)
 		{
@@ -1130,7 +1130,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void nx(std.at* t)
+	internal static unsafe void tidyVector(std.at* t)
 	{
 		if (*(int*)t != 0)
 		{
@@ -1575,10 +1575,10 @@ internal partial class Module1
 	{
 		std.bx* streamBuffer = (std.bx*)((byte*)t + 112);
 		pt(streamBuffer);
-		ui((std.r*)streamBuffer);
+		ui((std.basic_ios*)streamBuffer);
 	}
 
-	internal static unsafe void pr(std.at* t, int* _Val)
+	internal static unsafe void pushBack(std.at* t, int* _Val)
 	{
 		uint last = (uint)*(int*)((byte*)t + 4);
 		if (!((nuint)_Val >= last) && !((uint)*(int*)t > (nuint)_Val))
@@ -1586,7 +1586,7 @@ internal partial class Module1
 			nint index = ((nint)_Val - *(int*)t) >> 2;
 			if ((int)last == *(int*)((byte*)t + 8))
 			{
-				qk(t, 1u);
+				growVector(t, 1u);
 			}
 
 			int* source = (int*)(index * 4 + *(int*)t);
@@ -1602,7 +1602,7 @@ internal partial class Module1
 		{
 			if ((int)last == *(int*)((byte*)t + 8))
 			{
-				qk(t, 1u);
+				growVector(t, 1u);
 			}
 
 			int* destination = (int*)*(int*)((byte*)t + 4);
@@ -1615,7 +1615,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void pv(std.bz* t)
+	internal static unsafe void lockFile(std.basic_filebuf* t)
 	{
 		uint file = (uint)*(int*)((byte*)t + 80);
 		if (file != 0u)
@@ -1624,7 +1624,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void pw(std.bz* t)
+	internal static unsafe void unlockFile(std.basic_filebuf* t)
 	{
 		uint file = (uint)*(int*)((byte*)t + 80);
 		if (file != 0u)
@@ -1633,34 +1633,34 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void qp(std.bz* t)
+	internal static unsafe void resetBack(std.basic_filebuf* t)
 	{
-		if ((nint)uo((std.q*)t) == (nint)((byte*)t + 68))
+		if ((nint)uo((std.basic_streambuf*)t) == (nint)((byte*)t + 68))
 		{
 			int end = *(int*)((byte*)t + 60);
-			vb((std.q*)t, (sbyte*)*(int*)((byte*)t + 56), (sbyte*)end, (sbyte*)end);
+			vb((std.basic_streambuf*)t, (sbyte*)*(int*)((byte*)t + 56), (sbyte*)end, (sbyte*)end);
 		}
 	}
 
-	internal static unsafe void qq(std.bz* t)
+	internal static unsafe void setBack(std.basic_filebuf* t)
 	{
 		sbyte* buffer = (sbyte*)((byte*)t + 68);
-		if ((nint)uo((std.q*)t) != (nint)buffer)
+		if ((nint)uo((std.basic_streambuf*)t) != (nint)buffer)
 		{
-			*(int*)((byte*)t + 56) = (int)uo((std.q*)t);
-			*(int*)((byte*)t + 60) = (int)ur((std.q*)t);
+			*(int*)((byte*)t + 56) = (int)uo((std.basic_streambuf*)t);
+			*(int*)((byte*)t + 60) = (int)ur((std.basic_streambuf*)t);
 		}
 
-		vb((std.q*)t, buffer, buffer, (sbyte*)((byte*)t + 69));
+		vb((std.basic_streambuf*)t, buffer, buffer, (sbyte*)((byte*)t + 69));
 	}
 
-	internal static unsafe int py(std.bz* t, int _Meta)
+	internal static unsafe int putBack(std.basic_filebuf* t, int _Meta)
 	{
-		if (up((std.q*)t) != null && (nuint)uo((std.q*)t) < (nuint)up((std.q*)t))
+		if (up((std.basic_streambuf*)t) != null && (nuint)uo((std.basic_streambuf*)t) < (nuint)up((std.basic_streambuf*)t))
 		{
-			if (-1 == _Meta || (byte)up((std.q*)t)[-1] == _Meta)
+			if (-1 == _Meta || (byte)up((std.basic_streambuf*)t)[-1] == _Meta)
 			{
-				ut((std.q*)t);
+				ut((std.basic_streambuf*)t);
 				return _Meta == -1 ? 0 : _Meta;
 			}
 		}
@@ -1674,10 +1674,10 @@ internal partial class Module1
 			}
 
 			sbyte* buffer = (sbyte*)((byte*)t + 68);
-			if ((nint)up((std.q*)t) != (nint)buffer)
+			if ((nint)up((std.basic_streambuf*)t) != (nint)buffer)
 			{
 				*buffer = (sbyte)_Meta;
-				qq(t);
+				setBack(t);
 				return _Meta;
 			}
 
@@ -1687,7 +1687,7 @@ internal partial class Module1
 		return -1;
 	}
 
-	internal static unsafe std.q* qd(std.bz* t, sbyte* _Buffer, long _Count)
+	internal static unsafe std.basic_streambuf* setBuffer(std.basic_filebuf* t, sbyte* _Buffer, long _Count)
 	{
 		uint file = (uint)*(int*)((byte*)t + 80);
 		if (file != 0u)
@@ -1695,17 +1695,17 @@ internal partial class Module1
 			int mode = (_Buffer == null && _Count == 0L) ? 4 : 0;
 			if (setvbuf((_iobuf*)file, _Buffer, mode, (uint)_Count) == 0)
 			{
-				qn(t, (_iobuf*)*(int*)((byte*)t + 80), std.bz._Initfl._Openfl);
-				return (std.q*)t;
+				initFilebuf(t, (_iobuf*)*(int*)((byte*)t + 80), std.basic_filebuf._Initfl._Openfl);
+				return (std.basic_streambuf*)t;
 			}
 		}
 
 		return null;
 	}
 
-	internal static unsafe void qf(std.bz* t, std.locale* _Loc)
+	internal static unsafe void initConversion(std.basic_filebuf* t, std.locale* _Loc)
 	{
-		std.p* codecvt = qu(_Loc);
+		std.codecvt* codecvt = useCodecvt(_Loc);
 		if (uf((std.codecvt_base*)codecvt))
 		{
 			*(int*)((byte*)t + 64) = 0;
@@ -1713,19 +1713,19 @@ internal partial class Module1
 		}
 
 		*(int*)((byte*)t + 64) = (int)codecvt;
-		vc((std.q*)t);
+		vc((std.basic_streambuf*)t);
 	}
 
-	internal static unsafe void qn(std.bz* t, _iobuf* _File, std.bz._Initfl _Which)
+	internal static unsafe void initFilebuf(std.basic_filebuf* t, _iobuf* _File, std.basic_filebuf._Initfl _Which)
 	{
-		*(sbyte*)((byte*)t + 76) = (sbyte)((_Which == std.bz._Initfl._Openfl) ? 1 : 0);
+		*(sbyte*)((byte*)t + 76) = (sbyte)((_Which == std.basic_filebuf._Initfl._Openfl) ? 1 : 0);
 		*(sbyte*)((byte*)t + 69) = 0;
-		vc((std.q*)t);
+		vc((std.basic_streambuf*)t);
 		if (_File != null)
 		{
 			sbyte** value = (sbyte**)((byte*)_File + 8);
 			int* value2 = (int*)((byte*)_File + 4);
-			vc((std.q*)t, value, (sbyte**)_File, value2, value, (sbyte**)_File, value2);
+			vc((std.basic_streambuf*)t, value, (sbyte**)_File, value2, value, (sbyte**)_File, value2);
 		}
 
 		*(int*)((byte*)t + 80) = (int)_File;

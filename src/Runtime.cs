@@ -103,16 +103,16 @@ internal partial class Module1
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ng(
-		std.n* p0,
+	internal static extern unsafe void tidyString(
+		std.basic_string* p0,
 		[MarshalAs(UnmanagedType.U1)] bool p1,
 		uint p2);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.n* nh(
-		std.n* p0,
+	internal static extern unsafe std.basic_string* assignString(
+		std.basic_string* p0,
 		sbyte* p1,
 		uint p2);
 
@@ -125,14 +125,14 @@ internal partial class Module1
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void qk(
+	internal static extern unsafe void growVector(
 		std.at* p0,
 		uint p1);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.p* qu(
+	internal static extern unsafe std.codecvt* useCodecvt(
 		std.locale* p0);
 }
 
@@ -189,11 +189,11 @@ namespace b
 
 namespace std
 {
-	internal struct q { }
+	internal struct basic_streambuf { }
 
-	internal struct r { }
+	internal struct basic_ios { }
 
-	internal struct bz
+	internal struct basic_filebuf
 	{
 		internal enum _Initfl
 		{
@@ -209,7 +209,7 @@ namespace std
 
 	internal struct s { }
 
-	internal struct p { }
+	internal struct codecvt { }
 
 	internal struct locale
 	{
@@ -224,7 +224,7 @@ namespace std
 
 	internal struct _Container_base0 { }
 
-	internal struct n { }
+	internal struct basic_string { }
 
 	internal struct exception { }
 
