@@ -716,13 +716,13 @@ internal partial class Module1
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe sbyte* uo(
+	internal static extern unsafe sbyte* eback(
 		std.basic_streambuf* p0);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe sbyte* up(
+	internal static extern unsafe sbyte* gptr(
 		std.basic_streambuf* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -734,7 +734,7 @@ internal partial class Module1
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe sbyte* ur(
+	internal static extern unsafe sbyte* egptr(
 		std.basic_streambuf* p0);
 
 	[SuppressUnmanagedCodeSecurity]
@@ -803,7 +803,7 @@ internal partial class Module1
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void vb(
+	internal static extern unsafe void setg(
 		std.basic_streambuf* p0,
 		sbyte* p1,
 		sbyte* p2,
@@ -1635,30 +1635,30 @@ internal partial class Module1
 
 	internal static unsafe void resetBack(std.basic_filebuf* t)
 	{
-		if ((nint)uo((std.basic_streambuf*)t) == (nint)((byte*)t + 68))
+		if ((nint)eback((std.basic_streambuf*)t) == (nint)((byte*)t + 68))
 		{
 			int end = *(int*)((byte*)t + 60);
-			vb((std.basic_streambuf*)t, (sbyte*)*(int*)((byte*)t + 56), (sbyte*)end, (sbyte*)end);
+			setg((std.basic_streambuf*)t, (sbyte*)*(int*)((byte*)t + 56), (sbyte*)end, (sbyte*)end);
 		}
 	}
 
 	internal static unsafe void setBack(std.basic_filebuf* t)
 	{
 		sbyte* buffer = (sbyte*)((byte*)t + 68);
-		if ((nint)uo((std.basic_streambuf*)t) != (nint)buffer)
+		if ((nint)eback((std.basic_streambuf*)t) != (nint)buffer)
 		{
-			*(int*)((byte*)t + 56) = (int)uo((std.basic_streambuf*)t);
-			*(int*)((byte*)t + 60) = (int)ur((std.basic_streambuf*)t);
+			*(int*)((byte*)t + 56) = (int)eback((std.basic_streambuf*)t);
+			*(int*)((byte*)t + 60) = (int)egptr((std.basic_streambuf*)t);
 		}
 
-		vb((std.basic_streambuf*)t, buffer, buffer, (sbyte*)((byte*)t + 69));
+		setg((std.basic_streambuf*)t, buffer, buffer, (sbyte*)((byte*)t + 69));
 	}
 
 	internal static unsafe int putBack(std.basic_filebuf* t, int _Meta)
 	{
-		if (up((std.basic_streambuf*)t) != null && (nuint)uo((std.basic_streambuf*)t) < (nuint)up((std.basic_streambuf*)t))
+		if (gptr((std.basic_streambuf*)t) != null && (nuint)eback((std.basic_streambuf*)t) < (nuint)gptr((std.basic_streambuf*)t))
 		{
-			if (-1 == _Meta || (byte)up((std.basic_streambuf*)t)[-1] == _Meta)
+			if (-1 == _Meta || (byte)gptr((std.basic_streambuf*)t)[-1] == _Meta)
 			{
 				ut((std.basic_streambuf*)t);
 				return _Meta == -1 ? 0 : _Meta;
@@ -1674,7 +1674,7 @@ internal partial class Module1
 			}
 
 			sbyte* buffer = (sbyte*)((byte*)t + 68);
-			if ((nint)up((std.basic_streambuf*)t) != (nint)buffer)
+			if ((nint)gptr((std.basic_streambuf*)t) != (nint)buffer)
 			{
 				*buffer = (sbyte)_Meta;
 				setBack(t);
