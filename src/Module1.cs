@@ -1742,14 +1742,12 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool notInProcessAttachOrDetach()
 	{
-		var result = (__native_dllmain_reason != uint.MaxValue);
-		if (!result)
+		if (__native_dllmain_reason == uint.MaxValue)
 		{
 			return true;
 		}
 
-		var num = ((__native_dllmain_reason != 1 && __native_dllmain_reason != 0) ? 1 : 0);
-		return (byte)num != 0;
+		return __native_dllmain_reason != 1 && __native_dllmain_reason != 0;
 	}
 
 	internal static void throwNestedModuleLoadException(Exception innerException, Exception nestedException)
@@ -2042,8 +2040,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool lockExists()
 	{
-		var result = getLock() != null;
-		return result;
+		return getLock() != null;
 	}
 
 	[DebuggerStepThrough]
@@ -2196,9 +2193,8 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
-		if (initializeLock() == flag)
+		if (initializeLock())
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
@@ -2214,8 +2210,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (initializeLock() == flag)
+		if (initializeLock())
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
