@@ -12,22 +12,22 @@ internal partial class Module1
 	internal static int ks;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State kv;
+	internal static CrtImplementationDetails.Progress.State kv;
 
 	[FixedAddressValueType]
 	internal static bool kx;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State la;
+	internal static CrtImplementationDetails.Progress.State la;
 
 	[FixedAddressValueType]
 	internal static int lc;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State lf;
+	internal static CrtImplementationDetails.Progress.State lf;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State li;
+	internal static CrtImplementationDetails.Progress.State li;
 
 	[FixedAddressValueType]
 	internal static uint __exit_list_size_app_domain;
@@ -1752,22 +1752,22 @@ internal partial class Module1
 
 	internal static void throwNestedModuleLoadException(Exception innerException, Exception nestedException)
 	{
-		throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
 	internal static void throwModuleLoadException(string errorMessage)
 	{
-		throw new b.ModuleLoadException(errorMessage);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
 	}
 
 	internal static void throwModuleLoadException(string errorMessage, Exception innerException)
 	{
-		throw new b.ModuleLoadException(errorMessage, innerException);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
 	}
 
 	internal static void registerModuleUninitializer(EventHandler handler)
 	{
-		b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	[SecuritySafeCritical]
@@ -1828,26 +1828,26 @@ internal partial class Module1
 
 	internal static void ro()
 	{
-		lf = b.Progress.State.NotInitialized;
+		lf = CrtImplementationDetails.Progress.State.NotInitialized;
 	}
 
 	internal static void rp()
 	{
-		la = b.Progress.State.NotInitialized;
+		la = CrtImplementationDetails.Progress.State.NotInitialized;
 	}
 
 	internal static void rq()
 	{
-		li = b.Progress.State.NotInitialized;
+		li = CrtImplementationDetails.Progress.State.NotInitialized;
 	}
 
 	internal static void rr()
 	{
-		kv = b.Progress.State.NotInitialized;
+		kv = CrtImplementationDetails.Progress.State.NotInitialized;
 	}
 
 	[SecurityCritical]
-	internal static unsafe void initializeDefaultAppDomain(b.LanguageSupport* t)
+	internal static unsafe void initializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* t)
 	{
 		assignGcroot((gcroot*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		rk();
@@ -1855,7 +1855,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void registerUnloadEvents(b.LanguageSupport* t)
+	internal static unsafe void registerUnloadEvents(CrtImplementationDetails.LanguageSupport* t)
 	{
 		assignGcroot((gcroot*)t, "The C++ module failed to load during registration for the unload events.\n");
 		registerModuleUninitializer(domainUnload);
@@ -1902,7 +1902,7 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void cleanup(b.LanguageSupport* t, Exception innerException)
+	internal static unsafe void cleanup(CrtImplementationDetails.LanguageSupport* t, Exception innerException)
 	{
 		try
 		{
@@ -1924,14 +1924,14 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal static unsafe b.LanguageSupport* constructLanguageSupport(b.LanguageSupport* t)
+	internal static unsafe CrtImplementationDetails.LanguageSupport* constructLanguageSupport(CrtImplementationDetails.LanguageSupport* t)
 	{
 		constructGcroot((gcroot*)t);
 		return t;
 	}
 
 	[SecurityCritical]
-	internal static unsafe void destroyLanguageSupport(b.LanguageSupport* t)
+	internal static unsafe void destroyLanguageSupport(CrtImplementationDetails.LanguageSupport* t)
 	{
 		destroyGcroot((gcroot*)t);
 	}
@@ -1939,7 +1939,7 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void initializeLanguageSupport(b.LanguageSupport* t)
+	internal static unsafe void initializeLanguageSupport(CrtImplementationDetails.LanguageSupport* t)
 	{
 		bool flag = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
@@ -2284,6 +2284,6 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle getThisModuleHandle()
 	{
-		return typeof(b.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 }

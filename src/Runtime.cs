@@ -50,7 +50,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ry(
-		b.LanguageSupport* p0);
+		CrtImplementationDetails.LanguageSupport* p0);
 
 	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -149,7 +149,7 @@ internal enum __enative_startup_state
 	uninitialized
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	internal struct LanguageSupport { }
 
