@@ -9,7 +9,7 @@ using System.Threading;
 internal partial class Module1
 {
 	[FixedAddressValueType]
-	internal static int ks;
+	internal static int uninitialized;
 
 	[FixedAddressValueType]
 	internal static CrtImplementationDetails.Progress.State kv;
@@ -21,7 +21,7 @@ internal partial class Module1
 	internal static CrtImplementationDetails.Progress.State la;
 
 	[FixedAddressValueType]
-	internal static int lc;
+	internal static int initialized;
 
 	[FixedAddressValueType]
 	internal static CrtImplementationDetails.Progress.State lf;
@@ -1787,7 +1787,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe int rf(void* cookie)
+	internal static unsafe int doNothing(void* cookie)
 	{
 		GC.KeepAlive(int.MaxValue);
 		return 0;
@@ -1795,9 +1795,9 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ri()
+	internal static bool needsInitialization()
 	{
-		if ((rg() && !lk) || (rh() && !lm && (int)__native_startup_state == 0))
+		if ((rg() && !lk) || (hasNative() && !initializedNative && __native_startup_state == __enative_startup_state.uninitialized))
 		{
 			return true;
 		}
@@ -1813,12 +1813,12 @@ internal partial class Module1
 
 	internal static void rl()
 	{
-		lc = 0;
+		initialized = 0;
 	}
 
 	internal static void rm()
 	{
-		ks = 0;
+		uninitialized = 0;
 	}
 
 	internal static void rn()
@@ -1879,7 +1879,7 @@ internal partial class Module1
 			lq = false;
 		}
 
-		lm = false;
+		initializedNative = false;
 		return 0;
 	}
 
@@ -1888,11 +1888,11 @@ internal partial class Module1
 	[PrePrepareMethod]
 	internal static void domainUnload(object source, EventArgs arguments)
 	{
-		if (lc != 0 && Interlocked.Exchange(ref ks, 1) == 0)
+		if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
 		{
-			bool b = Interlocked.Decrement(ref ln) == 0;
+			bool lastDomain = Interlocked.Decrement(ref allDomainsCount) == 0;
 			runAppExitCallback();
-			if (b)
+			if (lastDomain)
 			{
 				sb();
 			}
@@ -1906,9 +1906,9 @@ internal partial class Module1
 	{
 		try
 		{
-			bool flag = Interlocked.Decrement(ref ln) == 0;
+			bool lastDomain = Interlocked.Decrement(ref allDomainsCount) == 0;
 			runAppExitCallback();
-			if (flag)
+			if (lastDomain)
 			{
 				sb();
 			}
@@ -1952,7 +1952,7 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref ln);
+				Interlocked.Increment(ref allDomainsCount);
 				flag = true;
 			}
 			ry(t);

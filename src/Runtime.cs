@@ -11,9 +11,9 @@ internal partial class Module1
 
 	internal static bool ll;
 
-	internal static bool lm;
+	internal static bool initializedNative;
 
-	internal static int ln;
+	internal static int allDomainsCount;
 
 	internal static bool lq;
 
@@ -39,7 +39,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern bool rh();
+	internal static extern bool hasNative();
 
 	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
