@@ -168,7 +168,7 @@ internal partial class Module1
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void to(
+	internal static extern unsafe void orphanAll(
 		std._Container_base0* p0);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
@@ -645,7 +645,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool uf(
+	internal static extern unsafe bool always_noconv(
 		std.codecvt_base* p0);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
@@ -746,7 +746,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-	internal static extern unsafe sbyte* ut(
+	internal static extern unsafe sbyte* decrementGptr(
 		std.basic_streambuf* p0);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
@@ -812,13 +812,13 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void vc(
+	internal static extern unsafe void initStreambuf(
 		std.basic_streambuf* p0);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void vc(
+	internal static extern unsafe void initStreambuf(
 		std.basic_streambuf* p0,
 		sbyte** p1,
 		sbyte** p2,
@@ -1122,7 +1122,7 @@ internal partial class Module1
 	{
 		if (*(int*)t != 0)
 		{
-			to((std._Container_base0*)t);
+			orphanAll((std._Container_base0*)t);
 			delete((void*)*(int*)t);
 			*(int*)t = 0;
 			*(int*)((byte*)t + 4) = 0;
@@ -1134,7 +1134,7 @@ internal partial class Module1
 	{
 		if (*(int*)t != 0)
 		{
-			to((std._Container_base0*)t);
+			orphanAll((std._Container_base0*)t);
 			delete((void*)*(int*)t);
 			*(int*)t = 0;
 			*(int*)((byte*)t + 4) = 0;
@@ -1660,7 +1660,7 @@ internal partial class Module1
 		{
 			if (-1 == _Meta || (byte)gptr((std.basic_streambuf*)t)[-1] == _Meta)
 			{
-				ut((std.basic_streambuf*)t);
+				decrementGptr((std.basic_streambuf*)t);
 				return _Meta == -1 ? 0 : _Meta;
 			}
 		}
@@ -1706,26 +1706,26 @@ internal partial class Module1
 	internal static unsafe void initConversion(std.basic_filebuf* t, std.locale* _Loc)
 	{
 		std.codecvt* codecvt = useCodecvt(_Loc);
-		if (uf((std.codecvt_base*)codecvt))
+		if (always_noconv((std.codecvt_base*)codecvt))
 		{
 			*(int*)((byte*)t + 64) = 0;
 			return;
 		}
 
 		*(int*)((byte*)t + 64) = (int)codecvt;
-		vc((std.basic_streambuf*)t);
+		initStreambuf((std.basic_streambuf*)t);
 	}
 
 	internal static unsafe void initFilebuf(std.basic_filebuf* t, _iobuf* _File, std.basic_filebuf._Initfl _Which)
 	{
 		*(sbyte*)((byte*)t + 76) = (sbyte)((_Which == std.basic_filebuf._Initfl._Openfl) ? 1 : 0);
 		*(sbyte*)((byte*)t + 69) = 0;
-		vc((std.basic_streambuf*)t);
+		initStreambuf((std.basic_streambuf*)t);
 		if (_File != null)
 		{
 			sbyte** value = (sbyte**)((byte*)_File + 8);
 			int* value2 = (int*)((byte*)_File + 4);
-			vc((std.basic_streambuf*)t, value, (sbyte**)_File, value2, value, (sbyte**)_File, value2);
+			initStreambuf((std.basic_streambuf*)t, value, (sbyte**)_File, value2, value, (sbyte**)_File, value2);
 		}
 
 		*(int*)((byte*)t + 80) = (int)_File;
