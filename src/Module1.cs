@@ -1723,9 +1723,9 @@ internal partial class Module1
 		initStreambuf((std.basic_streambuf*)t);
 		if (_File != null)
 		{
-			sbyte** value = (sbyte**)((byte*)_File + 8);
-			int* value2 = (int*)((byte*)_File + 4);
-			initStreambuf((std.basic_streambuf*)t, value, (sbyte**)_File, value2, value, (sbyte**)_File, value2);
+			sbyte** bufferBase = (sbyte**)((byte*)_File + 8);
+			int* bufferCount = (int*)((byte*)_File + 4);
+			initStreambuf((std.basic_streambuf*)t, bufferBase, (sbyte**)_File, bufferCount, bufferBase, (sbyte**)_File, bufferCount);
 		}
 
 		*(int*)((byte*)t + 80) = (int)_File;
@@ -1981,8 +1981,7 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal static unsafe gcroot* constructGcroot(gcroot* t)
 	{
-		nint value = (nint)GCHandle.Alloc(null);
-		*(int*)t = (int)(void*)value;
+		*(int*)t = (int)(nint)GCHandle.Alloc(null);
 		return t;
 	}
 
@@ -1990,8 +1989,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void destroyGcroot(gcroot* t)
 	{
-		nint value = new IntPtr(*(int*)t);
-		GCHandle handle = (GCHandle)value;
+		GCHandle handle = (GCHandle)new IntPtr(*(int*)t);
 		handle.Free();
 		*(int*)t = 0;
 	}
@@ -2000,8 +1998,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe gcroot* assignGcroot(gcroot* t, string message)
 	{
-		nint value = new IntPtr(*(int*)t);
-		GCHandle handle = (GCHandle)value;
+		GCHandle handle = (GCHandle)new IntPtr(*(int*)t);
 		handle.Target = message;
 		return t;
 	}
@@ -2009,9 +2006,8 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal static unsafe string gcrootTarget(gcroot* t)
 	{
-		nint value = new IntPtr(*(int*)t);
-		GCHandle gCHandle = (GCHandle)value;
-		return (string)gCHandle.Target;
+		GCHandle handle = (GCHandle)new IntPtr(*(int*)t);
+		return (string)handle.Target;
 	}
 
 	[DebuggerStepThrough]
@@ -2020,8 +2016,7 @@ internal partial class Module1
 	{
 		if (lockHandle != null)
 		{
-			nint value = new IntPtr(lockHandle);
-			return GCHandle.FromIntPtr(value);
+			return GCHandle.FromIntPtr(new IntPtr(lockHandle));
 		}
 
 		return null;
@@ -2196,8 +2191,7 @@ internal partial class Module1
 		int result = 0;
 		if (initializeLock())
 		{
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
 			__onexitend_m = __onexitbegin_m;
 			__exit_list_size = 32u;
 			result = 1;
@@ -2212,8 +2206,7 @@ internal partial class Module1
 	{
 		if (initializeLock())
 		{
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
 		}
