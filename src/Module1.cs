@@ -645,7 +645,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool always_noconv(
+	internal static extern unsafe bool alwaysNoconv(
 		std.codecvt_base* p0);
 
 	[DllImport("msvcp120.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
@@ -1706,7 +1706,7 @@ internal partial class Module1
 	internal static unsafe void initConversion(std.basic_filebuf* t, std.locale* _Loc)
 	{
 		std.codecvt* codecvt = useCodecvt(_Loc);
-		if (always_noconv((std.codecvt_base*)codecvt))
+		if (alwaysNoconv((std.codecvt_base*)codecvt))
 		{
 			*(int*)((byte*)t + 64) = 0;
 			return;
