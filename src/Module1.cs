@@ -1365,7 +1365,7 @@ internal partial class Module1
 				}
 				else if (*turnSpeed < -0.01)
 				{
-					*turnSpeed = *turnSpeed + (turnAcceleration > *turnSpeed ? turnAcceleration : *turnSpeed);
+					*turnSpeed = *turnSpeed + (turnAcceleration < -*turnSpeed ? turnAcceleration : -*turnSpeed);
 				}
 				else
 				{
@@ -1378,7 +1378,7 @@ internal partial class Module1
 				}
 				else if (*tilt < -0.01)
 				{
-					*tilt = (tiltDeceleration > *tilt ? tiltDeceleration : *tilt) + *tilt;
+					*tilt = (tiltDeceleration < -*tilt ? tiltDeceleration : -*tilt) + *tilt;
 				}
 				else
 				{
@@ -1407,7 +1407,7 @@ internal partial class Module1
 			}
 			else if (*speed < 0f)
 			{
-				*speed = *speed + (speedDeceleration > *speed ? speedDeceleration : *speed);
+				*speed = *speed + (speedDeceleration < -*speed ? speedDeceleration : -*speed);
 			}
 
 			float speedRatio = Math.Abs((float)(*speed / 250d));

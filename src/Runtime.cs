@@ -162,7 +162,12 @@ namespace CrtImplementationDetails
 
 	internal class ModuleLoadExceptionHandlerException : ModuleLoadException
 	{
-		internal ModuleLoadExceptionHandlerException(string message, Exception innerException, Exception nestedException) : base(message, innerException) { }
+		internal Exception NestedException;
+
+		internal ModuleLoadExceptionHandlerException(string message, Exception innerException, Exception nestedException) : base(message, innerException)
+		{
+			NestedException = nestedException;
+		}
 	}
 
 	internal class ModuleUninitializer

@@ -108,6 +108,11 @@ public unsafe class GameTests : IClassFixture<GameFixture>
 		Assert.Equal(180f, Module1.rotY + field(Module1.dolphin, 76), 2);
 		Assert.Equal(-field(Module1.dolphin, 96), Module1.tranX, 2);
 		Assert.Equal(-field(Module1.dolphin, 104), Module1.tranZ, 2);
+		*(float*)((byte*)Module1.dolphin + 80) = -0.5f;
+		*(float*)((byte*)Module1.dolphin + 108) = -1f;
+		*(float*)((byte*)Module1.dolphin + 112) = -1f;
+		Module1.updateGame(1d / 60d);
+		Assert.Equal(new[] { 0f, 0f, 0f }, new[] { field(Module1.dolphin, 80), field(Module1.dolphin, 108), field(Module1.dolphin, 112) });
 	}
 
 	[Fact]
